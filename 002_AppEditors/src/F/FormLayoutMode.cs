@@ -1,0 +1,10 @@
+namespace F
+{
+    /// <summary>
+    /// The frame a BaseForm takes.
+    /// </summary>
+    public enum FormLayoutMode
+    {
+        Dialog
+    }
+}
