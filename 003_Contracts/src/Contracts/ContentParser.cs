@@ -22,13 +22,13 @@ namespace Contracts
             IContextual entity;
             // The checks run in order, multipart first; a type that matches none yields a null
             // entity, which callers skip.
-            if (ContentRules.IsMultipart(contentType))
+            if (ContentRules.IsBase64(contentType))
             {
                 MultipartParser parser = new MultipartParser();
                 parser.AddChanged(HandleCompleted);
                 entity = parser.ParseMultipart(reader, encoding, boundary, label, message, contentType);
             }
-            else if (ContentRules.IsSinglePart(contentType, disposition))
+            else if (ContentRules.IsMissingBoundary(contentType, disposition))
             {
                 // Falls back to the default charset string when the content type carries no
                 // charset parameter.
@@ -39,7 +39,7 @@ namespace Contracts
                 parser.AddChanged(HandleCompleted);
                 entity = parser.ParseBody(reader, contentType, disposition, encoding, boundary);
             }
-            else if (ContentRules.IsMessage(contentType))
+            else if (ContentRules.IsQuotedPrintable(contentType))
             {
                 PartParser parser = new PartParser();
                 parser.AddChanged(HandleCompleted);

@@ -39,7 +39,7 @@ namespace Contracts
                 message.ContentHeader = headers.ContentHeader;
                 message.MailData.MimeHeader = headers.MimeHeader;
                 message.MailData.Body = headers.Body;
-                message.Attachment = headers.Attachment;
+                ((MailItem)message).Attachment = headers.Attachment;
                 message.Preamble = headers.Preamble;
                 message.Epilogue = headers.Epilogue;
                 message.MailData.Subject = headers.Subject;
@@ -87,7 +87,7 @@ namespace Contracts
             if (message.Node != null)
             {
                 message.Node.SetContext(headers);
-                message.Complete();
+                message.Attachment();
             }
             return message;
         }

@@ -68,7 +68,7 @@ namespace Contracts
                     // Parts flagged as streaming take the transfer encoding of the enclosing
                     // entity instead of their own.
                     part.GetContext().TransferEncoding = headers.IsStreaming ? encoding : headers.TransferEncoding;
-                    container.Parts.Add(part);
+                    container.GetChildren().Add(part);
                 }
                 // Set through HandleCompleted when a child parser reached the closing delimiter.
                 if (endOfParts)

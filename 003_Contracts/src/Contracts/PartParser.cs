@@ -28,9 +28,9 @@ namespace Contracts
             }
             // The cast assumes each source type also implements IChecksummed.
             MailClientCore.MimeEntity message = new MailMessageParser().ParseMessage((IChecksummed)source, label);
-            entity.Message = message;
+            entity.SetHeader(message);
             // Passes the end-of-parts condition seen by the source on to the subscribed parent.
-            if (source.IsLastPart())
+            if (source.IsFinal())
             {
                 OnChanged();
             }

@@ -36,7 +36,7 @@ namespace Contracts
             LeafEntity entity = new LeafEntity();
             // Called by ParseBody before Output.Flush, so Text holds what the accumulator exposes
             // at that point.
-            entity.Text = writer.Text;
+            entity.SetValue(writer.Text);
             return entity;
         }
     }

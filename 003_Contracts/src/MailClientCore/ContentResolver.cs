@@ -73,7 +73,7 @@ namespace MailClientCore
 					|| container.GetContext().Options.a().Equals(Localization.StringTable.GetString95(), StringComparison.InvariantCultureIgnoreCase)
 					|| container.GetContext().Options.a().Equals(Localization.StringTable.GetString96(), StringComparison.InvariantCultureIgnoreCase))
 				{
-					foreach (IContextual child in ((MimeContainerNode)current).B())
+					foreach (IContextual child in ((MimeContainerNode)current).GetChildren())
 					{
 						String text = this.FindAlternateText(child);
 						if (text != null)
@@ -83,11 +83,11 @@ namespace MailClientCore
 					}
 				}
 			}
-			else if (ContentRules.A(current.GetContext().Options, current.GetContext().Authentication) && current.GetContext().Options.a().Equals(Localization.StringTable.GetString83(), StringComparison.CurrentCultureIgnoreCase))
+			else if (ContentRules.IsMissingBoundary(current.GetContext().Options, current.GetContext().Authentication) && current.GetContext().Options.a().Equals(Localization.StringTable.GetString83(), StringComparison.CurrentCultureIgnoreCase))
 			{
 				// A leaf counts only if ContentRules.A accepts it and its type matches under a
 				// current-culture comparison, unlike the invariant comparison used for containers.
-				return ((LeafEntity)current).B();
+				return ((LeafEntity)current).GetValue();
 			}
 			return null;
 		}
@@ -104,7 +104,7 @@ namespace MailClientCore
 					|| container.GetContext().Options.a().Equals(Localization.StringTable.GetString95(), StringComparison.InvariantCultureIgnoreCase)
 					|| container.GetContext().Options.a().Equals(Localization.StringTable.GetString96(), StringComparison.InvariantCultureIgnoreCase))
 				{
-					foreach (IContextual child in ((MimeContainerNode)current).B())
+					foreach (IContextual child in ((MimeContainerNode)current).GetChildren())
 					{
 						String text = this.FindPrimaryText(child);
 						if (text != null)
@@ -114,9 +114,9 @@ namespace MailClientCore
 					}
 				}
 			}
-			else if (ContentRules.A(current.GetContext().Options, current.GetContext().Authentication) && current.GetContext().Options.a().Equals(Localization.StringTable.GetString97(), StringComparison.CurrentCultureIgnoreCase))
+			else if (ContentRules.IsMissingBoundary(current.GetContext().Options, current.GetContext().Authentication) && current.GetContext().Options.a().Equals(Localization.StringTable.GetString97(), StringComparison.CurrentCultureIgnoreCase))
 			{
-				return ((LeafEntity)current).B();
+				return ((LeafEntity)current).GetValue();
 			}
 			return null;
 		}
