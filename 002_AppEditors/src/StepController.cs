@@ -353,6 +353,19 @@ namespace App.Editors
             AddSteps(ActivatorRegistry.GetInstance().CloneSteps());
         }
 
+        public bool CloneSteps(List<ListItem> items)
+        {
+            // Clones go to the end of the list, as pasted steps do.
+            foreach (ListItem item in items)
+            {
+                stepList.Add(StepCloner.A((Step)item.b()));
+            }
+
+            OnChanged();
+
+            return items.Count > 0;
+        }
+
         public void AddSteps(StepList steps)
         {
             foreach (Step step in steps)

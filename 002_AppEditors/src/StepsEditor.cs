@@ -66,10 +66,10 @@ namespace App.Editors
             activatorTree.AddEditRequested(OnEditClick);
             activatorTree.AddDeleteRequested(OnDeleteClick);
             activatorTree.AddRemoveRequested(OnRemoveClick);
-            activatorTree.AddCopyRequested(OnCopyClick);
+            activatorTree.AddCopyRequested(delegate { controller.CopyItems(activatorTree.GetSelectedItems()); UpdateButtons(); });
             activatorTree.AddMouseClick(OnTreeMouseClick);
-            controller.AddStepAction(new B.StepActionHandler(OnStepAction));
-            controller.AddChanged(OnControllerChanged);
+            controller.ResultReceived += new B.StepActionHandler(OnStepAction);
+            controller.RunningChanged += OnControllerChanged;
             detailsPanel.AddCloseRequested(OnDetailsClose);
             detailsPanel.AddRunRequested(OnRunClick);
         }
@@ -115,7 +115,7 @@ namespace App.Editors
         /// <param name="activator">Script object</param>
         public void SetActivator(C.BaseActivator activator)
         {
-            controller.SetActivator(activator);
+            controller.CurrentActivator = activator;
         }
 
         /// <summary>Set the step list</summary>
@@ -163,7 +163,7 @@ namespace App.Editors
 
             if (MessageBox.Show(this, UiResources.StringResource12(), global::B.AppInfo.GetInstance().GetTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                controller.DeleteSteps(activatorTree.GetSelectedItems());
+                controller.RemoveItems(activatorTree.GetSelectedItems());
             }
         }
 
@@ -231,7 +231,7 @@ namespace App.Editors
             // Items without a Type tag, such as the template submenu header, insert nothing.
             if (tItem != null)
             {
-                controller.InsertStep(tItem);
+                controller.AddStep(tItem);
                 activatorTree.RefreshTree();
             }
         }
@@ -270,11 +270,11 @@ namespace App.Editors
         {
             // Editing actions need a selection and no run in progress. Remove needs only a
             // selection. Copy also needs the registry to report stored steps.
-            deleteButton.Enabled = cloneButton.Enabled = moveUpButton.Enabled = editButton.Enabled = (activatorTree.GetSelectedItems().Count > 0) && !controller.IsRunning();
-            runButton.Enabled = !controller.IsRunning();
-            stopButton.Enabled = controller.IsRunning();
+            deleteButton.Enabled = cloneButton.Enabled = moveUpButton.Enabled = editButton.Enabled = (activatorTree.GetSelectedItems().Count > 0) && !controller.Running;
+            runButton.Enabled = !controller.Running;
+            stopButton.Enabled = controller.Running;
             removeButton.Enabled = activatorTree.GetSelectedItems().Count > 0;
-            copyButton.Enabled = !controller.IsRunning() && ActivatorRegistry.GetInstance().HasSteps();
+            copyButton.Enabled = !controller.Running && ActivatorRegistry.GetInstance().HasSteps();
         }
 
         /// <summary>ToolStripButton Run Click</summary>
@@ -318,7 +318,7 @@ namespace App.Editors
         {
             if (!editButton.Enabled) return;
             // The enabled check guarantees that at least one item is selected, so index 0 exists.
-            controller.EditStep(activatorTree.GetSelectedItems()[0].GetValue() as J.Step);
+            controller.SetActiveStep(activatorTree.GetSelectedItems()[0].GetValue() as J.Step);
         }
 
         /// <summary>ToolStripButton Stop Click</summary>
@@ -327,7 +327,7 @@ namespace App.Editors
         private void OnStopClick(object sender, EventArgs e)
         {
             // Stop acts only during a run. The details panel is then cleared and hidden.
-            if (controller.IsRunning())
+            if (controller.Running)
             {
                 controller.Stop();
                 if (detailsPanel.Visible)
@@ -362,7 +362,7 @@ namespace App.Editors
             // progress. The buttons are refreshed because the selection may now be empty.
             if (!removeButton.Enabled) return;
 
-            controller.RemoveSteps(activatorTree.GetSelectedItems());
+            controller.RemoveItems(activatorTree.GetSelectedItems());
             UpdateButtons();
         }
 
@@ -371,10 +371,10 @@ namespace App.Editors
         /// <param name="e">Event arguments</param>
         private void OnCopyClick(object sender, EventArgs e)
         {
-            // Copy requests from the tree are ignored while running or when the registry has no
-            // steps.
+            // The copy button pastes the steps the tree's copy request stored; it is ignored while
+            // running or when the registry has no steps.
             if (!copyButton.Enabled) return;
-            controller.CopySteps();
+            controller.Paste();
         }
 
         private void OnSpareClick(object sender, EventArgs e)

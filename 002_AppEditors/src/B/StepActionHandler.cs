@@ -1,0 +1,4 @@
+namespace B
+{
+    public delegate void StepActionHandler(object sender, StepEventArgs e);
+}

@@ -1,0 +1,17 @@
+using Renrorix.Core.Actions.Steps;
+
+namespace App.Editors
+{
+    /// <summary>A step in the steps tree; its image is the one the StepController's image list holds for its status.</summary>
+    public class StepItem : F.ListItem
+    {
+        public StepItem(Step step) : base(step)
+        {
+        }
+
+        public override int ImageIndex
+        {
+            get { return (int)((Step)GetValue()).StepStatus; }
+        }
+    }
+}
