@@ -34,7 +34,7 @@ namespace App.Http {
         // The dump starts at offset 24 and spans at most 100 bytes of the buffer, so a short or
         // oversized header block still gives a bounded log line.
         string message = Buffer == null ? StringTable.ajj() : StringTable.ajJ() + ContentDecoder.FormatHexDump(Buffer.GetBuffer(), 24, (int)System.Math.Min(Buffer.Length, 100));
-        Log.a(StringTable.ajK(), new System.Exception(message));
+        Log.LogWarn(StringTable.ajK(), new System.Exception(message));
         // True is returned even on a parse failure, so the caller's loop is not left waiting here;
         // Response stays null and reading carries on until the stream ends.
         return true;
@@ -42,7 +42,7 @@ namespace App.Http {
       // Only 100–199 counts as interim; anything else, including codes below 100, is treated as
       // the final reply.
       if (Response.StatusCode <= 99 || Response.StatusCode >= 200) return true;
-      if (((HeaderCollection)Response).Contains(StringTable.aJh()) && StringTable.JH() != ((HeaderCollection)Response).Method(StringTable.aJh()).Trim()) Log.A(StringTable.ajk());
+      if (((HeaderCollection)Response).Contains(StringTable.aJh()) && StringTable.JH() != ((HeaderCollection)Response)[StringTable.aJh()].Trim()) Log.LogInfo(StringTable.ajk());
       this.DiscardInterimResponse();
       // The recursion handles several interim replies already sitting in the buffer; each call
       // consumes one.
@@ -60,23 +60,23 @@ namespace App.Http {
         bodyStart = headerEnd + 1;
         switch (flags) {
         case RequestFlags.Secure:
-          Log.a(StringTable.ajL());
+          Log.LogWarn(StringTable.ajL());
           return true;
         case RequestFlags.Redirects:
-          Log.a(StringTable.ajl());
+          Log.LogWarn(StringTable.ajl());
           return true;
         }
       }
       return true;
     }
     bool IsComplete(HttpRequest request) {
-      if (request.GetTextLength() == StringTable.ajM()) return true;
-      if (request.GetTextLength() == StringTable.aiX() && Response.StatusCode == 200) return true;
+      if (request.Method == StringTable.ajM()) return true;
+      if (request.Method == StringTable.aiX() && Response.StatusCode == 200) return true;
       // Replies with 204, 205 or 304 carry no body, so they complete as soon as the headers are
       // in, whatever length header is declared.
       if (Response.StatusCode == 204 || Response.StatusCode == 205 || Response.StatusCode == 304) {
-        if (((HeaderCollection)Response).Contains(StringTable.aJh()) && StringTable.JH() != ((HeaderCollection)Response).Method(StringTable.aJh()).Trim()) {
-          Log.A(StringTable.ajm());
+        if (((HeaderCollection)Response).Contains(StringTable.aJh()) && StringTable.JH() != ((HeaderCollection)Response)[StringTable.aJh()].Trim()) {
+          Log.LogInfo(StringTable.ajm());
           return true;
         }
         return true;
@@ -87,14 +87,14 @@ namespace App.Http {
       // closes, so false keeps the read loop going until Read returns 0.
       if (!((HeaderCollection)Response).Contains(StringTable.aJh())) {
         if (!Response.HasHeaderValue(StringTable.aJf(), StringTable.ajN()) && !Response.HasHeaderValue(StringTable.ajn(), StringTable.ajN())) {
-          if (Response.ProtocolVersion != StringTable.ajO() || Response.ContainsValue(StringTable.aJf(), StringTable.ajo())) Log.A(StringTable.ajP());
+          if (Response.ProtocolVersion != StringTable.ajO() || Response.ContainsValue(StringTable.aJf(), StringTable.ajo())) Log.LogInfo(StringTable.ajP());
         }
         return false;
       }
       long contentLength;
       // Example: bodyStart 120 and a declared length of 500 need a buffer of at least 620 bytes.
-      if (long.TryParse(((HeaderCollection)Response).Method(StringTable.aJh()), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out contentLength) && contentLength >= 0) return Buffer.Length >= bodyStart + contentLength;
-      Log.A(StringTable.ajp() + ((HeaderCollection)Response).Method(StringTable.aJh()));
+      if (long.TryParse(((HeaderCollection)Response)[StringTable.aJh()], NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out contentLength) && contentLength >= 0) return Buffer.Length >= bodyStart + contentLength;
+      Log.LogInfo(StringTable.ajp() + ((HeaderCollection)Response)[StringTable.aJh()]);
       // An unparsable or negative length is logged and the body is taken as complete, to avoid
       // reading indefinitely.
       return true;
@@ -117,23 +117,23 @@ namespace App.Http {
             Response.ProtocolVersion = lines[0].Substring(0, space).ToUpper();
             lines[0] = lines[0].Substring(space + 1).Trim();
             if (!Response.ProtocolVersion.StartsWith(StringTable.aiz(), System.StringComparison.OrdinalIgnoreCase)) {
-              Log.A(StringTable.ajQ() + lines[0]);
+              Log.LogInfo(StringTable.ajQ() + lines[0]);
               return false;
             }
-            Response.Method(lines[0]);
+            Response.Method = lines[0];
             bool parsed = false;
             space = lines[0].IndexOf(' ');
             if (space > 0) parsed = int.TryParse(lines[0].Substring(0, space).Trim(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out Response.StatusCode);
             else parsed = int.TryParse(lines[0].Trim(), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out Response.StatusCode);
             if (!parsed) {
-              Log.A(StringTable.ajq() + lines[0]);
+              Log.LogInfo(StringTable.ajq() + lines[0]);
               return false;
             }
             string error = string.Empty;
-            if (!HeaderCollection.ParseHeaderLines(Response, lines, 1, ref error)) Log.A(StringTable.ajR() + error);
+            if (!HeaderCollection.ParseHeaderLines(Response, lines, 1, ref error)) Log.LogInfo(StringTable.ajR() + error);
             return true;
           }
-          Log.A(StringTable.ajr() + lines[0]);
+          Log.LogInfo(StringTable.ajr() + lines[0]);
         }
       }
       return false;
@@ -156,11 +156,11 @@ namespace App.Http {
       // Data arrived without a usable header block, so a 200 reply is made up and every buffered
       // byte becomes body.
       if (Response == null) {
-        Log.a(StringTable.ajs());
+        Log.LogWarn(StringTable.ajs());
         Response = new HttpResponse();
         Response.ProtocolVersion = StringTable.ajO();
         Response.StatusCode = 200;
-        Response.Method(StringTable.ajT());
+        Response.Method = StringTable.ajT();
         bodyStart = 0;
       }
     }

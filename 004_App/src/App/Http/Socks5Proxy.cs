@@ -47,12 +47,12 @@ namespace App.Http
 					auth = new SocketConnection(this.Client);
 					break;
 				case 0x02:
-					auth = new Socks5Authentication(this.Client, this.SocksUserID, this.SocksPassword);
+					auth = new SocksPasswordAuth(this.Client, this.SocksUserID, this.SocksPassword);
 					break;
 				default:
 					throw new System.Net.ProtocolViolationException();
 			}
-			auth.OnIdle();
+			auth.Negotiate();
 			return;
 		}
 

@@ -106,10 +106,10 @@ namespace App.Text
                         int chunkSize = 0;
                         if (!int.TryParse(line, System.Globalization.NumberStyles.HexNumber, System.Globalization.NumberFormatInfo.InvariantInfo, out chunkSize))
                         {
-                            Log.Error(StringTable.CachedString3583(), new object[]
+                            Log.LogError(string.Format(StringTable.CachedString3583(), new object[]
                             {
                                 line
-                            });
+                            }));
                             // An unparsable size is logged and reported as finished, with
                             // endPosition left at -1. Callers must check endPosition as well as
                             // the return value.
@@ -188,7 +188,7 @@ namespace App.Text
             }
             catch (Exception ex)
             {
-                Log.Error(StringTable.CachedString3584(), ex);
+                Log.LogError(StringTable.CachedString3584(), ex);
                 return new byte[0];
             }
         }
@@ -225,7 +225,7 @@ namespace App.Text
             }
             catch (Exception ex)
             {
-                Log.Error(StringTable.CachedString3585(), ex);
+                Log.LogError(StringTable.CachedString3585(), ex);
                 return new byte[0];
             }
         }

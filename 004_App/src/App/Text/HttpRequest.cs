@@ -669,6 +669,11 @@ namespace App.Text
         /// splitting. Returns null when the request line has no space before the protocol version.
         /// Throws if the terminator is absent.
         /// </summary>
+        public void SetHeader(string name, string value)
+        {
+            this[name] = value;
+        }
+
         public static HttpRequest Parse(string text)
         {
             HttpRequest request = new HttpRequest();

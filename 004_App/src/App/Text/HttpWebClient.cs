@@ -251,9 +251,9 @@ namespace App.Text
 		{
 			string result = httpResponse.ReadText(RequestOptions.ResolveEncoding(encoding));
 			// Response can be null; then the body text is returned with no status check.
-			if (httpResponse.Response() != null)
+			if (httpResponse.Response != null)
 			{
-				switch ((HttpStatusCode)httpResponse.Response().StatusCode)
+				switch ((HttpStatusCode)httpResponse.Response.StatusCode)
 				{
 					// These statuses fall through deliberately and return the body without raising
 					// an error.
@@ -297,8 +297,8 @@ namespace App.Text
 				{
 					Uri logonUri = new Uri(url);
 					requestMessage = HttpRequest2.Create(logonUri);
-					requestMessage.SetContentType(RequestOptions.ResolveContentType(options.ContentType));
-					requestMessage.SetData(data);
+					requestMessage.ContentType = RequestOptions.ResolveContentType(options.ContentType);
+					requestMessage.Body = data;
 				}
 				else
 				{
@@ -308,25 +308,25 @@ namespace App.Text
 					requestMessage = HttpRequest2.Create(logonUri);
 				}
 
-				requestMessage.SetMethod(RequestOptions.GetHttpMethod(isPostRequest));
+				requestMessage.Method = RequestOptions.GetHttpMethod(isPostRequest);
 				// Every request carries all stored parameters, whatever domain they were saved for
 				// in the shown code.
-				requestMessage.SetParameters(_parameters);
+				requestMessage.Cookies = _parameters;
 
-				requestMessage.SetProxy(RequestOptions.ResolveProxy(options.Proxy));
-				requestMessage.SetFollowRedirects(!options.StopRedirect);
+				requestMessage.Proxy = RequestOptions.ResolveProxy(options.Proxy);
+				requestMessage.FollowRedirects = !options.StopRedirect;
 				// The cap of 10 is set only when redirects are followed.
 				if (!options.StopRedirect)
-					requestMessage.SetMaxRedirects(10);
+					requestMessage.MaxRedirects = 10;
 
-				requestMessage.SetTimeout(RequestOptions.ResolveTimeOut(options.TimeOut));
-				requestMessage.SetHeaders(options.GetHeaders());
-				requestMessage.SetUserAgent(RequestOptions.ResolveUserAgent(options.UserAgent));
+				requestMessage.Timeout = RequestOptions.ResolveTimeOut(options.TimeOut);
+				requestMessage.Headers = options.GetHeaders();
+				requestMessage.UserAgent = RequestOptions.ResolveUserAgent(options.UserAgent);
 				requestMessage.SetXmlHttpRequest(options.XMLHttpRequest);
 
-				requestMessage.SetAccept(RequestOptions.ResolveAccept(options.Accept));
+				requestMessage.Accept = RequestOptions.ResolveAccept(options.Accept);
 				// An explicit referer wins; otherwise the page from the previous call is used.
-				requestMessage.SetReferer(RequestOptions.NullIfEmpty(options.Referer) ?? _referer);
+				requestMessage.Referer = RequestOptions.NullIfEmpty(options.Referer) ?? _referer;
 
 				try
 				{
@@ -367,11 +367,11 @@ namespace App.Text
 			// Получение адреса страницы
 			redirectUrl = null;
 			_referer = url;
-			if (httpResponse.ResponseUri() != null)
-				if (!UrlHelper.UrlsEqual(url, httpResponse.ResponseUri().OriginalString))
+			if (httpResponse.ResponseUri != null)
+				if (!UrlHelper.UrlsEqual(url, httpResponse.ResponseUri.OriginalString))
 				{
 					// Пришел редирект
-					redirectUrl = httpResponse.ResponseUri().OriginalString;
+					redirectUrl = httpResponse.ResponseUri.OriginalString;
 
 					if (!isXMLHttpRequest)
 						_referer = redirectUrl;
@@ -383,13 +383,13 @@ namespace App.Text
 			// The method itself throws, so the throw at the call site is never reached. The inner
 			// exception is kept as InnerException.
 			throw new Exception(string.Format(StringTable.RequestFailedFormat(),
-				requestMessage.Method(), requestMessage.Uri(), exception.Message), exception);
+				requestMessage.Method, requestMessage.Uri, exception.Message), exception);
 		}
 
 		private static HttpException GetHttpException(HttpException httpWebException, HttpRequest2 requestMessage)
 		{
 			throw new HttpException(string.Format(StringTable.RequestFailedFormat(),
-				requestMessage.Method(), requestMessage.Uri(), httpWebException.Message), httpWebException);
+				requestMessage.Method, requestMessage.Uri, httpWebException.Message), httpWebException);
 		}
 		#endregion
 	}

@@ -8,9 +8,9 @@ namespace App.Text
         }
 
         /// <summary>
-        /// Nothing to do between uses.
+        /// No authentication: nothing to negotiate.
         /// </summary>
-        public override void OnIdle()
+        public override void Negotiate()
         {
         }
     }

@@ -325,6 +325,11 @@ namespace App.Text {
         public static HttpRequest2 CreateFromUrl(string url) {
             return new HttpRequest2(new Uri(url));
         }
+        public void SetXmlHttpRequest(bool value) {
+            if (value) {
+                (Headers ?? (Headers = new NameValueCollection ())).Add(StringTable.RequestedWithHeaderName(), StringTable.XmlHttpRequestHeaderValue());
+            }
+        }
         public HttpReply Send() {
             // Headers.Keys is walked by index, so every key in the collection gets one slot in the
             // array.
@@ -354,9 +359,9 @@ namespace App.Text {
             HttpRequest request = new HttpRequest ();
             // Through an HTTP proxy the request line carries the absolute URI; otherwise it
             // carries only path and query.
-            request.Contains(viaHttpProxy ? target.AbsoluteUri : target.PathAndQuery);
-            request.Method(requestMethod ?? (content == null ? StringTable.GetMethod() : StringTable.PostMethod()));
-            request.RemoveAll(target.Scheme);
+            request.Target = viaHttpProxy ? target.AbsoluteUri : target.PathAndQuery;
+            request.Method = requestMethod ?? (content == null ? StringTable.GetMethod() : StringTable.PostMethod());
+            request.Host = target.Scheme;
             request.SetHeader(StringTable.HostHeader(), HostNormalizer.Normalize(target.Host));
             if (!String.IsNullOrEmpty(Accept)) {
                 request.SetHeader(StringTable.AcceptHeader(), Accept);
@@ -374,7 +379,7 @@ namespace App.Text {
             if (useKeepAlive) {
                 request.SetHeader(StringTable.ConnectionHeader(), StringTable.KeepAliveValue());
             }
-            if (requestCookies != null && requestCookies.HasParameters()) {
+            if (requestCookies != null && requestCookies.HasParameters) {
                 request.SetHeader(StringTable.CookieHeader(), requestCookies.BuildHeaderValue(HostNormalizer.Normalize(target.Host)));
             }
             if (content != null) {
@@ -391,8 +396,8 @@ namespace App.Text {
             // A redirect is followed whenever a Location header is present, whatever the status
             // code, and always as a GET with no body, passing the previous URI as the referrer
             // argument.
-            if (FollowRedirects && ((HeaderCollection) reply.Response).Method(StringTable.LocationHeader()).Length > 0) {
-                Uri location = ResolveRedirect(((HeaderCollection) reply.Response).Method(StringTable.LocationHeader()), target);
+            if (FollowRedirects && ((HeaderCollection) reply.Response)[StringTable.LocationHeader()].Length > 0) {
+                Uri location = ResolveRedirect(((HeaderCollection) reply.Response)[StringTable.LocationHeader()], target);
                 // The same cookie collection is passed on, so cookies set along the redirect chain
                 // reach later hops.
                 reply = SendRequest(location, StringTable.GetMethod(), target.AbsoluteUri, (byte[]) null, useKeepAlive, requestCookies, extraHeaders, redirectCount + 1);
@@ -426,9 +431,9 @@ namespace App.Text {
                         }
                         catch (Renrorix.Net.NtlmAuthenticationRequeredException challengeException) {
                             NtlmChallengeParser parser = new NtlmChallengeParser (challengeException.Status);
-                            NtlmAuthenticator authenticator = new NtlmAuthenticator (Proxy.Domain, Proxy.Login, Proxy.Password);
-                            authenticator.SetChallenge(parser.GetChallenge());
-                            request.SetHeader(StringTable.ProxyAuthorizationHeader(), StringTable.NtlmAuthPrefix() + authenticator.CreateMessage());
+                            NtlmAuthenticateMessage authenticator = new NtlmAuthenticateMessage (Proxy.Domain, Proxy.Login, Proxy.Password);
+                            authenticator.Challenge = parser.GetChallenge();
+                            request.SetHeader(StringTable.ProxyAuthorizationHeader(), StringTable.NtlmAuthPrefix() + authenticator.EncodeBase64());
                             reply = Exchange(stream, request, content, requestCookies);
                         }
                     }
@@ -548,8 +553,8 @@ namespace App.Text {
                     // first, and TLS then runs inside the tunnel.
                     if (secure) {
                         HttpRequest connectRequest = new HttpRequest ();
-                        connectRequest.Contains(host + StringTable.PortSeparator() + port);
-                        connectRequest.Method(StringTable.ConnectMethod());
+                        connectRequest.Target = host + StringTable.PortSeparator() + port;
+                        connectRequest.Method = StringTable.ConnectMethod();
                         connectRequest.SetHeader(StringTable.HostHeader(), host);
                         if (connectionProxy.Login != null) {
                             connectRequest.SetHeader(StringTable.ProxyAuthorizationHeader(), StringTable.BasicAuthPrefix() + Convert.ToBase64String(Encoding.ASCII.GetBytes(String.Format(StringTable.CredentialsFormat (), connectionProxy.Login, connectionProxy.Password))));
@@ -621,7 +626,7 @@ namespace App.Text {
             try {
                 // Headers and body go out in a single write so the request reaches the stream as
                 // one buffer.
-                byte[] headerBytes = Encoding.GetEncoding(1252).GetBytes(request.ToBytes(true, true));
+                byte[] headerBytes = Encoding.GetEncoding(1252).GetBytes(request.FormatText(true, true));
                 byte[] message = new byte[headerBytes.Length + (content == null ? 0 : content.Length)];
                 headerBytes.CopyTo(message, 0);
                 if (content != null) {

@@ -10,6 +10,7 @@ namespace Renrorix.Net.Interfaces
     /// </summary>
     HTTP,
     Socks4,
-    Socks5
+    Socks5,
+    None
   }
 }
