@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Renrorix.Bookmark.Actions;
+using Renrorix.Core.Actions;
+using Renrorix.Core.Options;
+
+namespace Registration
+{
+    /// <summary>
+    /// The stored data of the plug-in: the bookmark activator files, the category unions and the
+    /// options. All lie under the data folder, the PLUGIN_DATA_DIR setting (environment variable),
+    /// by default the user's application data folder.
+    /// </summary>
+    public class ActivatorRegistry
+    {
+        private static readonly ActivatorRegistry instance = new ActivatorRegistry();
+
+        private CategoryUnionList unions;
+
+        private ActivatorRegistry() { }
+
+        public static ActivatorRegistry A()
+        {
+            return instance;
+        }
+
+        public static ActivatorRegistry GetInstance()
+        {
+            return instance;
+        }
+
+        /// <summary>The folder of that name under the data folder, made when missing</summary>
+        internal static DirectoryInfo DataFolder(string name)
+        {
+            string root = Environment.GetEnvironmentVariable("PLUGIN_DATA_DIR");
+            if (string.IsNullOrEmpty(root))
+            {
+                root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Renrorix");
+            }
+            return Directory.CreateDirectory(Path.Combine(root, name));
+        }
+
+        /// <summary>Folder of the bookmark activators</summary>
+        public static DirectoryInfo F()
+        {
+            return DataFolder("Bookmarks");
+        }
+
+        /// <summary>The bookmark activators stored in their folder, by key (the file name less its extension)</summary>
+        public IEnumerable<KeyValuePair<string, ActionActivator>> c()
+        {
+            string extension = App.Text.Strings.Text110();
+            foreach (FileInfo file in F().GetFiles("*" + extension))
+            {
+                ActionActivator activator = ActivatorFile.Read<ActionActivator>(file);
+                activator.Path = file.FullName;
+                activator.Folder = file.DirectoryName;
+                activator.Key = file.Name.Substring(0, file.Name.Length - extension.Length);
+                yield return new KeyValuePair<string, ActionActivator>(activator.Key, activator);
+            }
+        }
+
+        /// <summary>The category unions, read from their folder on the first call</summary>
+        public CategoryUnionList D()
+        {
+            if (unions == null)
+            {
+                unions = new CategoryUnionList();
+                foreach (FileInfo file in DataFolder("Categories").GetFiles("*.xml"))
+                {
+                    CategoryUnion union = ActivatorFile.Read<CategoryUnion>(file);
+                    union.Path = file.FullName;
+                    unions.Add(union);
+                }
+            }
+            return unions;
+        }
+
+        /// <summary>Adds and saves a new category union named by the text</summary>
+        public CategoryUnion a(string text)
+        {
+            CategoryUnion union = new CategoryUnion();
+            union.Name = text;
+            union.Path = Path.Combine(DataFolder("Categories").FullName, text + ".xml");
+            union.Save();
+            D().Add(union);
+            return union;
+        }
+
+        /// <summary>The options file's accounts and mail accounts; none while there is no file</summary>
+        public PluginOptions GetOptions()
+        {
+            FileInfo file = new FileInfo(Path.Combine(DataFolder(string.Empty).FullName, "Options.xml"));
+            return file.Exists ? ActivatorFile.Read<PluginOptions>(file) : new PluginOptions();
+        }
+    }
+}

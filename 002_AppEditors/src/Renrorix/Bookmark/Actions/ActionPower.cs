@@ -1,0 +1,9 @@
+namespace Renrorix.Bookmark.Actions
+{
+    /// <summary>Whether a site's links are followed</summary>
+    public enum ActionPower
+    {
+        Follow,
+        FollowNoindex
+    }
+}

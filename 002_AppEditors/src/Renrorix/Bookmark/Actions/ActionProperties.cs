@@ -1,0 +1,18 @@
+namespace Renrorix.Bookmark.Actions
+{
+    /// <summary>What is known of a bookmark site: engine, category, language, follow and its figures</summary>
+    public class ActionProperties
+    {
+        public CMSType CMSType { get; set; }
+
+        public ActionCategory Category { get; set; }
+
+        public ActionLanguage Language { get; set; }
+
+        public ActionPower Follow { get; set; }
+
+        public int Tyc { get; set; }
+
+        public int PR { get; set; }
+    }
+}

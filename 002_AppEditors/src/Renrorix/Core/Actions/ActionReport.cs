@@ -1,0 +1,7 @@
+namespace Renrorix.Core.Actions
+{
+    /// <summary>A run result that ends a run without a message</summary>
+    public class ActionReport
+    {
+    }
+}

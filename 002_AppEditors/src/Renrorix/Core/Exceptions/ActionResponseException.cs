@@ -1,0 +1,22 @@
+using System;
+using Renrorix.Core.Actions;
+
+namespace Renrorix.Core.Exceptions
+{
+    /// <summary>Thrown by a step to end its run with the response it carries</summary>
+    public class ActionResponseException : Exception
+    {
+        private readonly ActionResponse response;
+
+        public ActionResponseException(ActionResponse response)
+            : base((string)response.a())
+        {
+            this.response = response;
+        }
+
+        public ActionResponse A()
+        {
+            return response;
+        }
+    }
+}
