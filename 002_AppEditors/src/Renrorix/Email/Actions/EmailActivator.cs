@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using b;
+using Indexing;
 using Renrorix.Core.Actions;
 using Renrorix.Core.Actions.Steps;
 
@@ -50,6 +53,27 @@ namespace Renrorix.Email.Actions
         public int GetPriority(string name)
         {
             return this.priorities.IndexOf(name);
+        }
+
+        /// <summary>
+        /// Runs the activator: one session per domain with an identity of its own, each saved in
+        /// turn. A disabled activator makes none.
+        /// </summary>
+        public List<EmailActivatorSession> Run()
+        {
+            List<EmailActivatorSession> sessions = new List<EmailActivatorSession>();
+            foreach (NameValue entry in this.domains)
+            {
+                EmailOptions2 options = new EmailOptions2(this, entry);
+                if (options.GetDisabled())
+                {
+                    break;
+                }
+                EmailActivatorSession session = new EmailActivatorSession(options, new IdentityGenerator(options.GetUserName()));
+                LogWriter.LogInfoFormat("{0}: {1}", options, session.Save());
+                sessions.Add(session);
+            }
+            return sessions;
         }
     }
 }

@@ -1,0 +1,32 @@
+using a;
+
+namespace Renrorix.Core.Actions.Steps
+{
+    /// <summary>Last step of an activation: takes its fields back from the run model's properties</summary>
+    public class WriteMetaStep : Step
+    {
+        public override ActionResponse Run(DocumentModel model)
+        {
+            ActivatorBase.RunModel run = model as ActivatorBase.RunModel;
+            if (run != null)
+            {
+                foreach (NameValue field in run.Activation.Fields)
+                {
+                    field.Value = model.GetProperty(field.Name);
+                }
+            }
+            return new ActionResponse(ActionResponseStatus.OK, string.Empty);
+        }
+
+        /// <summary>Every write step is the same step, so a list holds at most one</summary>
+        public override bool Equals(object obj)
+        {
+            return obj is WriteMetaStep;
+        }
+
+        public override int GetHashCode()
+        {
+            return typeof(WriteMetaStep).GetHashCode();
+        }
+    }
+}
