@@ -37,6 +37,12 @@ namespace Renrorix.Email.Actions
             set { this.steps = value ?? new StepList(); }
         }
 
+        /// <summary>One step container, so the steps editor edits the steps every session runs</summary>
+        public override Descriptor Descriptor
+        {
+            get { return new Descriptor(GetType().FullName, new StepContainer { Name = "Steps", ShowAccounts = true, Poster = this, Steps = this.steps, Activator = this }); }
+        }
+
         public string Server { get; set; }
 
         public int Port { get; set; }
