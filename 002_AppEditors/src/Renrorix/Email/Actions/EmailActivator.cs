@@ -13,34 +13,18 @@ namespace Renrorix.Email.Actions
     /// </summary>
     public class EmailActivator : BaseActivator
     {
-        private NameValueList domains = new NameValueList();
-        private StringCollection priorities = new StringCollection();
-        private StepList steps = new StepList();
-
         public string RegisterPage { get; set; }
 
-        public NameValueList Domains
-        {
-            get { return this.domains; }
-            set { this.domains = value ?? new NameValueList(); }
-        }
+        public NameValueList Domains { get; set; } = new NameValueList();
 
-        public StringCollection Priorities
-        {
-            get { return this.priorities; }
-            set { this.priorities = value ?? new StringCollection(); }
-        }
+        public StringCollection Priorities { get; set; } = new StringCollection();
 
-        public StepList Steps
-        {
-            get { return this.steps; }
-            set { this.steps = value ?? new StepList(); }
-        }
+        public StepList Steps { get; set; } = new StepList();
 
         /// <summary>One step container, so the steps editor edits the steps every session runs</summary>
         public override Descriptor Descriptor
         {
-            get { return new Descriptor(GetType().FullName, new StepContainer { Name = "Steps", ShowAccounts = true, Poster = this, Steps = this.steps, Activator = this }); }
+            get { return new Descriptor(GetType().FullName, new StepContainer { Name = "Steps", ShowAccounts = true, Poster = this, Steps = this.Steps, Activator = this }); }
         }
 
         public string Server { get; set; }
@@ -58,7 +42,7 @@ namespace Renrorix.Email.Actions
         /// <summary>Position of the domain in Priorities, -1 when it is not listed</summary>
         public int GetPriority(string name)
         {
-            return this.priorities.IndexOf(name);
+            return this.Priorities.IndexOf(name);
         }
 
         /// <summary>
@@ -68,7 +52,7 @@ namespace Renrorix.Email.Actions
         public List<EmailActivatorSession> Run()
         {
             List<EmailActivatorSession> sessions = new List<EmailActivatorSession>();
-            foreach (NameValue entry in this.domains)
+            foreach (NameValue entry in this.Domains)
             {
                 EmailOptions2 options = new EmailOptions2(this, entry);
                 if (options.GetDisabled())
