@@ -1,0 +1,129 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Editors;
+using Strings = App.Text.Strings;
+using a;
+using Renrorix.Core.Actions;
+using Renrorix.Core.Actions.Steps;
+using Renrorix.Core.Options;
+using Xunit;
+
+namespace Tests.Plugin.Editors2
+{
+    [Collection("ActivatorRegistry")]
+    public class EditorsTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "editors2-" + Guid.NewGuid().ToString("N"));
+        private readonly Form form = new Form();
+
+        public EditorsTests()
+        {
+            Environment.SetEnvironmentVariable("PLUGIN_DATA_DIR", Directory.CreateDirectory(folder).FullName);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Environment.SetEnvironmentVariable("PLUGIN_DATA_DIR", null);
+            Directory.Delete(folder, true);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private T Show<T>(T control) where T : Control
+        {
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            Application.DoEvents();
+            return control;
+        }
+
+        [Fact]
+        public void CredentialsEditorWritesCredentialStepAndAddedPropertiesIntoTheModel()
+        {
+            PluginOptions options = new PluginOptions();
+            options.Credentials.Add(new PlainCreds { Login = "joe", Password = "secret", Email = "Joe@Mail.Test" });
+            options.Emails.Add(new PlainEmail { Email = "joe@mail.test", Password = "mailpw", Options = new EmailServerOptions { Server = "127.0.0.1", Port = 993, UseSSL = true } });
+            ActivatorFile.Write(options, Path.Combine(Registration.ActivatorRegistry.F().Parent.FullName, "Options.xml"));
+
+            CredentialsEditor editor = Show(new CredentialsEditor());
+            DocumentModel model = new DocumentModel();
+            editor.SetWrapper(model);
+
+            ComboBox credentials = Field<ComboBox>(editor, "credentialsComboBox");
+            credentials.SelectedIndex = 0;
+            Assert.Equal(new[] { "joe", "secret", "Joe@Mail.Test", "mailpw", "127.0.0.1", "False", "True", "993" },
+                new[] { 66, 67, 68, 69, 70, 71, 72, 73 }.Select(n => model.GetProperty("Text" + n)));
+            Assert.Contains("Text70: 127.0.0.1", Field<RichTextBox>(editor, "detailsTextBox").Text);
+
+            h.StepEditor stepEditor = Field<h.StepEditor>(editor, "stepEditor");
+            stepEditor.Controls.Find("Value", true)[0].Text = "v";
+            Assert.Null(model.GetProperty(Strings.Text74()));
+            stepEditor.Controls.Find("Name", true)[0].Text = "step";
+            Assert.Equal("step", model.GetProperty(Strings.Text74()));
+            Assert.Equal("v", model.GetProperty(Strings.Text75()));
+
+            // Add asks for the name in an input dialog; the timer answers it.
+            Timer answer = new Timer { Interval = 50 };
+            answer.Tick += delegate
+            {
+                F.InputDialog dialog = Application.OpenForms.OfType<F.InputDialog>().FirstOrDefault();
+                if (dialog == null) return;
+                answer.Stop();
+                dialog.Controls.Find("valueTextBox", true)[0].Text = "Extra";
+                dialog.DialogResult = DialogResult.OK;
+            };
+            answer.Start();
+            Field<ToolStripButton>(editor, "addButton").PerformClick();
+            answer.Dispose();
+            Assert.Equal(string.Empty, model.GetProperty("Extra"));
+
+            PropertyGrid grid = Field<PropertyGrid>(editor, "propertyGrid");
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null) root = root.Parent;
+            grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(g => g.GridItems.Cast<GridItem>().Concat(new[] { g })).First(g => g.Label == Strings.Text66());
+            Field<ToolStripButton>(editor, "removeButton").PerformClick();
+            Assert.Null(model.GetProperty(Strings.Text66()));
+            Assert.Equal("secret", model.GetProperty(Strings.Text67()));
+        }
+
+        [Fact]
+        public void DocumentViewerShowsTheTextListsItsLinksAndTheStepInfos()
+        {
+            DocumentViewer viewer = Show(new DocumentViewer());
+            DocumentModel model = new DocumentModel();
+            model.SetDocument("Start at http://127.0.0.1:8080/a?b=1, then www.example.test/page. Again http://127.0.0.1:8080/a?b=1");
+            object picked = null;
+            viewer.EntrySelected += (sender, e) => picked = sender;
+            viewer.LoadDocument(model);
+            Assert.Equal(model.G(), Field<RichTextBox>(viewer, "m_SessionTextBox").Text);
+
+            ToolStripDropDownButton links = Field<ToolStripDropDownButton>(viewer, "m_DropDownButtonLinks");
+            links.ShowDropDown();
+            Assert.Equal(new[] { "http://127.0.0.1:8080/a?b=1", "www.example.test/page" }, links.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            links.DropDownItems[1].PerformClick();
+            Assert.Equal("www.example.test/page", picked);
+
+            Field<TabControl>(viewer, "m_TabControl").SelectedIndex = 1;
+            Application.DoEvents();
+            BookmarkPanel panel = Field<BookmarkPanel>(viewer, "m_BookmarkIcon");
+            F.ActivatorTreeView tree = Field<F.ActivatorTreeView>(panel, "m_TreeViewBookmark");
+            RichTextBox info = Field<RichTextBox>(panel, "m_RichTextBoxInfo");
+            TreeNode wait = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == typeof(WaitStep).Name);
+            tree.SelectedNode = wait;
+            Assert.StartsWith(typeof(WaitStep).FullName, info.Text);
+            Assert.Equal(Step.AvailableSteps.Count() + Renrorix.Bookmark.Actions.Steps.BookmarkTemplateStep.AvailableSteps.Count(), tree.Nodes.Count);
+
+            Field<ToolStripButton>(panel, "m_ButtonRefresh").PerformClick();
+            Assert.DoesNotContain(wait, tree.Nodes.Cast<TreeNode>());
+            Assert.Empty(tree.B());
+        }
+    }
+}
