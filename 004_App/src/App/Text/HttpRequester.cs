@@ -58,7 +58,6 @@ namespace App.Text
 			request.UserAgent = RequestOptions.ResolveUserAgent(options.UserAgent);
 			request.Headers.Add(options.GetHeaders());
 			request.Referer = RequestOptions.NullIfEmpty(options.Referer) ?? lastUrl;
-			request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
 			using (var response = (HttpWebResponse)request.GetResponse())
 			using (var body = response.GetResponseStream())
 			{
