@@ -61,13 +61,16 @@ namespace Registration
             }
         }
 
-        /// <summary>The category unions, read from their folder on the first call</summary>
+        /// <summary>The category unions, read from their folder on the first call, in the order of their file names</summary>
         public CategoryUnionList D()
         {
             if (unions == null)
             {
                 unions = new CategoryUnionList();
-                foreach (FileInfo file in DataFolder("Categories").GetFiles("*.xml"))
+                FileInfo[] files = DataFolder("Categories").GetFiles("*.xml");
+                // Paging through the unions needs the same order on every read.
+                Array.Sort(files, (x, y) => string.CompareOrdinal(x.Name, y.Name));
+                foreach (FileInfo file in files)
                 {
                     CategoryUnion union = ActivatorFile.Read<CategoryUnion>(file);
                     union.Path = file.FullName;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Renrorix.Bookmark.Actions
 {
-    /// <summary>The category unions, in the order of their names</summary>
+    /// <summary>The category unions</summary>
     public class CategoryUnionList : List<CategoryUnion>
     {
     }
