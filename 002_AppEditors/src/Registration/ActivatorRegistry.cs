@@ -83,11 +83,13 @@ namespace Registration
         /// <summary>Adds and saves a new category union named by the text</summary>
         public CategoryUnion a(string text)
         {
+            // The unions are read before the new file is written, so it is listed once.
+            CategoryUnionList list = D();
             CategoryUnion union = new CategoryUnion();
             union.Name = text;
             union.Path = Path.Combine(DataFolder("Categories").FullName, text + ".xml");
             union.Save();
-            D().Add(union);
+            list.Add(union);
             return union;
         }
 
