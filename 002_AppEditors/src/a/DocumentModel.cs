@@ -83,28 +83,22 @@ namespace a
             report = errorReport;
         }
 
-        /// <summary>Adds a handler asked to run the steps on this model</summary>
+        /// <summary>
+        /// Adds a handler asked to run the steps on this model. Only the model's own editor window
+        /// would ask, and the plug-in shows none (see GetEditor).
+        /// </summary>
         public void AddRunRequested(EventHandler handler)
         {
             runRequested += handler;
         }
 
-        /// <summary>Asks the handlers to run the steps on this model</summary>
-        public void RequestRun()
-        {
-            if (runRequested != null) runRequested(this, EventArgs.Empty);
-        }
-
-        /// <summary>Window this model is edited in</summary>
+        /// <summary>
+        /// Window this model is edited in. The plug-in shows the model in its host's tabs, not in
+        /// a window of its own, so this one is never shown and closing it closes nothing.
+        /// </summary>
         public Form GetEditor()
         {
-            return editor;
-        }
-
-        /// <summary>Sets the window this model is edited in</summary>
-        public void SetEditor(Form value)
-        {
-            editor = value;
+            return editor ?? (editor = new Form());
         }
 
         private class Provider : TypeDescriptionProvider
