@@ -319,7 +319,7 @@ namespace App.Editors
                 // Re-adds a cached tab that an earlier descriptor change removed.
                 if (!this.Tabs.Contains(this.GetTabsByPoster()[item.Poster.GetType()]))
                 {
-                    this.AddTab(this.GetTabsByPoster()[item.Poster.GetType()]);
+                    this.Tabs.Add(this.GetTabsByPoster()[item.Poster.GetType()]);
                 }
                 ((ActionEditorForm)this.GetTabsByPoster()[item.Poster.GetType()].TabControl.Controls[0]).SetContainer(item);
             }
