@@ -36,13 +36,14 @@ namespace Tests.Plugin.Editors2
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private T Show<T>(T control) where T : Control
+        /// <summary>The editor tab as the plug-in opens it for a poster, shown in a window</summary>
+        private ActionEditorForm Show()
         {
-            control.Dock = DockStyle.Fill;
-            form.Controls.Add(control);
+            ActionEditorForm tab = new ActionEditorForm { Dock = DockStyle.Fill };
+            form.Controls.Add(tab);
             form.Show();
             Application.DoEvents();
-            return control;
+            return tab;
         }
 
         [Fact]
@@ -53,9 +54,9 @@ namespace Tests.Plugin.Editors2
             options.Emails.Add(new PlainEmail { Email = "joe@mail.test", Password = "mailpw", Options = new EmailServerOptions { Server = "127.0.0.1", Port = 993, UseSSL = true } });
             ActivatorFile.Write(options, Path.Combine(Registration.ActivatorRegistry.F().Parent.FullName, "Options.xml"));
 
-            CredentialsEditor editor = Show(new CredentialsEditor());
-            DocumentModel model = new DocumentModel();
-            editor.SetWrapper(model);
+            ActionEditorForm tab = Show();
+            CredentialsEditor editor = Field<CredentialsEditor>(tab, "credentialsEditor");
+            DocumentModel model = Field<DocumentModel>(tab, "model");
 
             ComboBox credentials = Field<ComboBox>(editor, "credentialsComboBox");
             credentials.SelectedIndex = 0;
@@ -97,12 +98,13 @@ namespace Tests.Plugin.Editors2
         [Fact]
         public void DocumentViewerShowsTheTextListsItsLinksAndTheStepInfos()
         {
-            DocumentViewer viewer = Show(new DocumentViewer());
-            DocumentModel model = new DocumentModel();
+            ActionEditorForm tab = Show();
+            DocumentViewer viewer = Field<DocumentViewer>(tab, "documentViewer");
+            DocumentModel model = Field<DocumentModel>(tab, "model");
             model.SetDocument("Start at http://127.0.0.1:8080/a?b=1, then www.example.test/page. Again http://127.0.0.1:8080/a?b=1");
             object picked = null;
             viewer.EntrySelected += (sender, e) => picked = sender;
-            viewer.LoadDocument(model);
+            viewer.RefreshText();
             Assert.Equal(model.G(), Field<RichTextBox>(viewer, "m_SessionTextBox").Text);
 
             ToolStripDropDownButton links = Field<ToolStripDropDownButton>(viewer, "m_DropDownButtonLinks");
