@@ -13,5 +13,11 @@ namespace App.Editors
         {
             get { return (int)((Step)GetValue()).StepStatus; }
         }
+
+        /// <summary>The step type's name.</summary>
+        public override string ToString()
+        {
+            return GetValue().GetType().Name;
+        }
     }
 }
