@@ -39,20 +39,20 @@ namespace F
             base.OnMouseDown(e);
             if (IndexFromPoint(e.Location) != NoMatches)
             {
-                DoDragDrop(new DataObject(typeof(CategoryListBox).FullName, this), DragDropEffects.Move);
+                DoDragDrop(this, DragDropEffects.Move);
             }
         }
 
         protected override void OnDragOver(DragEventArgs e)
         {
             base.OnDragOver(e);
-            e.Effect = e.Data.GetData(typeof(CategoryListBox).FullName) is CategoryListBox source && source != this ? DragDropEffects.Move : DragDropEffects.None;
+            e.Effect = e.Data.GetData(typeof(CategoryListBox)) is CategoryListBox source && source != this ? DragDropEffects.Move : DragDropEffects.None;
         }
 
         protected override void OnDragDrop(DragEventArgs e)
         {
             base.OnDragDrop(e);
-            CategoryListBox source = e.Data.GetData(typeof(CategoryListBox).FullName) as CategoryListBox;
+            CategoryListBox source = e.Data.GetData(typeof(CategoryListBox)) as CategoryListBox;
             if (source != null && source != this && source.SelectedItem != null)
             {
                 object category = source.SelectedItem;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace d
 {
@@ -23,8 +24,10 @@ namespace d
             {
                 throw new InvalidOperationException("RANK_SERVICE_URL is not set");
             }
-            string answer = new App.Text.HttpWebClient().GetString(service.TrimEnd('/') + "/" + figure + "?url=" + Uri.EscapeDataString(url));
-            return int.Parse(answer.Trim());
+            using (StreamReader answer = new StreamReader(new App.Text.HttpRequester().OpenStream(service.TrimEnd('/') + "/" + figure + "?url=" + Uri.EscapeDataString(url), null)))
+            {
+                return int.Parse(answer.ReadToEnd().Trim());
+            }
         }
     }
 }
