@@ -64,20 +64,24 @@ namespace Registration
         /// <summary>The category unions, read from their folder on the first call, in the order of their file names</summary>
         public CategoryUnionList D()
         {
-            if (unions == null)
+            // The category editor reads them on a worker and on the window's thread at once.
+            lock (this)
             {
-                unions = new CategoryUnionList();
-                FileInfo[] files = DataFolder("Categories").GetFiles("*.xml");
-                // Paging through the unions needs the same order on every read.
-                Array.Sort(files, (x, y) => string.CompareOrdinal(x.Name, y.Name));
-                foreach (FileInfo file in files)
+                if (unions == null)
                 {
-                    CategoryUnion union = ActivatorFile.Read<CategoryUnion>(file);
-                    union.Path = file.FullName;
-                    unions.Add(union);
+                    unions = new CategoryUnionList();
+                    FileInfo[] files = DataFolder("Categories").GetFiles("*.xml");
+                    // Paging through the unions needs the same order on every read.
+                    Array.Sort(files, (x, y) => string.CompareOrdinal(x.Name, y.Name));
+                    foreach (FileInfo file in files)
+                    {
+                        CategoryUnion union = ActivatorFile.Read<CategoryUnion>(file);
+                        union.Path = file.FullName;
+                        unions.Add(union);
+                    }
                 }
+                return unions;
             }
-            return unions;
         }
 
         /// <summary>Adds and saves a new category union named by the text</summary>
