@@ -28,7 +28,7 @@ namespace App.Editors
             propertyGrid.PropertyValueChanged += delegate { this.activator.Changed = true; };
             fullNameCheckBox.Text = UiResources.StringResource14();
             fullNameCheckBox.AutoSize = true;
-            serverTextBox.TextChanged += delegate { if (serverTextBox.Text != emailWrapper.GetServer()) { emailWrapper.SetServer(serverTextBox.Text); this.activator.Changed = true; } };
+            serverTextBox.TextChanged += delegate { if (serverTextBox.Text != (emailWrapper.GetServer() ?? string.Empty)) { emailWrapper.SetServer(serverTextBox.Text); this.activator.Changed = true; } };
             fullNameCheckBox.CheckedChanged += delegate { if (fullNameCheckBox.Checked != emailWrapper.GetUseFullNameAsLogin()) { emailWrapper.SetUseFullNameAsLogin(fullNameCheckBox.Checked); this.activator.Changed = true; } };
             runButton.Click += delegate { ((EmailActivator)this.activator).Run(); };
             emailPanel.Dock = DockStyle.Bottom;

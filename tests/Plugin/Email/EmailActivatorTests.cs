@@ -48,40 +48,50 @@ namespace Tests.Plugin.Email
         }
 
         [Fact]
-        public void MainTabShowsTheActivatorThroughItsWrapperAndAnEditMarksItChanged()
+        public void MainTabShowsEditsAndRunsTheActivatorAndAnEditMarksItChanged()
         {
             EmailActivator activator = TwoDomains(new SetPropertyStep { Name = "login" });
-            ActivatorEditorPanel panel = new ActivatorEditorPanel();
-            panel.OnActivatorSet(activator);
-            PropertyGrid grid = Find<PropertyGrid>(panel);
-            EmailActivatorWrapper wrapper = Assert.IsType<EmailActivatorWrapper>(grid.SelectedObject);
+            using (Form form = new Form())
+            {
+                ActivatorEditorPanel panel = new ActivatorEditorPanel();
+                form.Controls.Add(panel);
+                form.Show();
+                panel.OnActivatorSet(activator);
+                PropertyGrid grid = Find<PropertyGrid>(panel);
+                Control emailControls = grid.Parent.Controls.Cast<Control>().Single(c => c != grid);
+                EmailActivatorWrapper wrapper = Assert.IsType<EmailActivatorWrapper>(grid.SelectedObject);
 
-            PropertyDescriptorCollection shown = TypeDescriptor.GetProperties(wrapper);
-            Assert.Equal(new[] { "Disabled", "DisabledReason", "Domains", "HomePage", "Priorities", "RegisterPage" }, shown.Cast<PropertyDescriptor>().Select(p => p.Name).OrderBy(n => n));
-            Assert.Same(activator.Domains, shown["Domains"].GetValue(wrapper));
-            Assert.False(activator.Changed);
+                PropertyDescriptorCollection shown = TypeDescriptor.GetProperties(wrapper);
+                Assert.Equal(new[] { "Disabled", "DisabledReason", "Domains", "HomePage", "Priorities", "RegisterPage" }, shown.Cast<PropertyDescriptor>().Select(p => p.Name).OrderBy(n => n));
+                Assert.Same(activator.Domains, shown["Domains"].GetValue(wrapper));
+                Assert.False(activator.Changed);
 
-            shown["RegisterPage"].SetValue(wrapper, "http://mail.example/join");
-            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new PropertyValueChangedEventArgs(grid.SelectedGridItem, null) });
-            wrapper.SetServer("pop.mail.example");
-            wrapper.SetUseFullNameAsLogin(true);
+                shown["RegisterPage"].SetValue(wrapper, "http://mail.example/join");
+                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new PropertyValueChangedEventArgs(grid.SelectedGridItem, null) });
+                Assert.True(activator.Changed);
+                activator.Changed = false;
+                Find<TextBox>(emailControls).Text = "pop.mail.example";
+                Find<CheckBox>(emailControls).Checked = true;
+                Assert.Equal("http://mail.example/join", activator.RegisterPage);
+                Assert.Equal("pop.mail.example", activator.Server);
+                Assert.True(activator.UseFullNameAsLogin);
+                Assert.True(activator.Changed);
 
-            Assert.Equal("http://mail.example/join", activator.RegisterPage);
-            Assert.Equal("pop.mail.example", activator.Server);
-            Assert.True(activator.UseFullNameAsLogin);
-            Assert.True(activator.Changed);
+                activator.Priorities.Add("b.example");
+                activator.Path = System.IO.Path.GetTempFileName();
+                activator.Save();
+                EmailActivator read = ActivatorFile.Read<EmailActivator>(new System.IO.FileInfo(activator.Path));
+                System.IO.File.Delete(activator.Path);
+                Assert.False(activator.Changed);
+                Assert.Equal("pop.mail.example", read.Server);
+                Assert.Equal(new[] { "a.example|one", "b.example|two" }, read.Domains.Select(d => d.Name + "|" + d.Value));
+                Assert.Equal(0, read.GetPriority("b.example"));
+                Assert.Equal("login", Assert.IsType<SetPropertyStep>(read.Steps.Single()).Name);
 
-            activator.Priorities.Add("b.example");
-            activator.Path = System.IO.Path.GetTempFileName();
-            activator.Save();
-            EmailActivator read = ActivatorFile.Read<EmailActivator>(new System.IO.FileInfo(activator.Path));
-            System.IO.File.Delete(activator.Path);
-            Assert.False(activator.Changed);
-            Assert.Equal("http://mail.example/join", read.RegisterPage);
-            Assert.Equal(new[] { "a.example|one", "b.example|two" }, read.Domains.Select(d => d.Name + "|" + d.Value));
-            Assert.Equal(0, read.GetPriority("b.example"));
-            Assert.Equal("login", Assert.IsType<SetPropertyStep>(read.Steps.Single()).Name);
+                Find<Button>(emailControls).PerformClick();
+                Assert.Equal(new[] { typeof(ReadMetaStep), typeof(SetPropertyStep), typeof(WriteMetaStep) }, activator.Steps.Select(s => s.GetType()));
+            }
         }
 
         private static T Find<T>(Control parent) where T : Control
