@@ -32,15 +32,21 @@ namespace Tests.Plugin.Steps
         }
     }
 
-    /// <summary>Runs the UI on the test's thread: pumps messages and answers message boxes with Yes, keeping their text.</summary>
-    public sealed class Ui : IDisposable
+    /// <summary>
+    /// Runs the UI on the test's thread: pumps messages, runs what the step runner's worker posts
+    /// back (Mono's WinForms context would post it to whichever thread first made one) and answers
+    /// message boxes with Yes, keeping their text.
+    /// </summary>
+    public sealed class Ui : SynchronizationContext, IDisposable
     {
         public readonly List<string> Messages = new List<string>();
+        private readonly Queue<KeyValuePair<SendOrPostCallback, object>> posted = new Queue<KeyValuePair<SendOrPostCallback, object>>();
+        private readonly SynchronizationContext previous = Current;
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
 
         public Ui()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SetSynchronizationContext(this);
             timer.Tick += delegate
             {
                 Form[] forms = new Form[Application.OpenForms.Count];
@@ -56,6 +62,11 @@ namespace Tests.Plugin.Steps
             timer.Start();
         }
 
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            lock (posted) posted.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+        }
+
         public void Until(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
@@ -63,13 +74,17 @@ namespace Tests.Plugin.Steps
             {
                 Assert.True(watch.ElapsedMilliseconds < 15000, "timed out");
                 Application.DoEvents();
-                Thread.Sleep(5);
+                KeyValuePair<SendOrPostCallback, object>? next = null;
+                lock (posted) if (posted.Count > 0) next = posted.Dequeue();
+                if (next.HasValue) next.Value.Key(next.Value.Value);
+                else Thread.Sleep(5);
             }
         }
 
         public void Dispose()
         {
             timer.Dispose();
+            SetSynchronizationContext(previous);
         }
     }
 
