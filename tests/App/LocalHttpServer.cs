@@ -1,7 +1,6 @@
 namespace Tests.App
 {
     using System;
-    using System.Collections.Generic;
     using System.IO;
     using System.Net;
     using System.Net.Sockets;
@@ -13,7 +12,6 @@ namespace Tests.App
     internal sealed class LocalHttpServer : IDisposable
     {
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        public readonly List<string> Requests = new List<string>();
 
         public LocalHttpServer(Func<string, byte[]> handler)
         {
@@ -28,7 +26,6 @@ namespace Tests.App
                         {
                             NetworkStream stream = client.GetStream();
                             string request = ReadRequest(stream);
-                            lock (Requests) Requests.Add(request);
                             byte[] reply = handler(request);
                             stream.Write(reply, 0, reply.Length);
                         }

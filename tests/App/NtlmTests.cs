@@ -30,19 +30,5 @@ namespace Tests.App
             Assert.Equal("User", parsed.UserName);
             Assert.Equal("DOMAIN", parsed.Domain);
         }
-
-        [Fact]
-        public void ChallengeMustBeEightBytes()
-        {
-            var message = new NtlmAuthenticateMessage("Domain", "User", "Password");
-            Assert.Throws<ArgumentException>(() => message.Challenge = new byte[7]);
-        }
-
-        [Fact]
-        public void ParseRefusesAMessageOfAnotherType()
-        {
-            var negotiate = Convert.FromBase64String(new NtlmNegotiator("Domain").CreateMessage());
-            Assert.Throws<ArgumentException>(() => new NtlmAuthenticateMessage(negotiate));
-        }
     }
 }

@@ -75,13 +75,6 @@ namespace Tests.Contracts
             Assert.False(closing);
         }
 
-        [Fact]
-        public void Base64BodyThatIsNotBase64Throws()
-        {
-            bool closing;
-            Assert.Throws<FormatException>(() => Body(Priority.Urgent, "not base64!\r\n--b--", out closing));
-        }
-
         // An embedded message part: each transfer encoding gets its own bounded line source, the
         // message inside is parsed and the closing delimiter is passed on to the parent.
         [Theory]

@@ -85,7 +85,7 @@ namespace MailClientCore
 			}
 			else if (ContentRules.IsMissingBoundary(current.GetContext().Options, current.GetContext().Authentication) && current.GetContext().Options.a().Equals(Localization.StringTable.GetString83(), StringComparison.CurrentCultureIgnoreCase))
 			{
-				// A leaf counts only if ContentRules.A accepts it and its type matches under a
+				// A leaf counts only if ContentRules.IsMissingBoundary accepts it and its type matches under a
 				// current-culture comparison, unlike the invariant comparison used for containers.
 				return ((LeafEntity)current).GetValue();
 			}

@@ -664,16 +664,16 @@ namespace App.Text
             }
         }
 
-        /// <summary>
-        /// Parses the text before the first header terminator. Line endings are normalised before
-        /// splitting. Returns null when the request line has no space before the protocol version.
-        /// Throws if the terminator is absent.
-        /// </summary>
         public void SetHeader(string name, string value)
         {
             this[name] = value;
         }
 
+        /// <summary>
+        /// Parses the text before the first header terminator. Line endings are normalised before
+        /// splitting. Returns null when the request line has no space before the protocol version.
+        /// Throws if the terminator is absent.
+        /// </summary>
         public static HttpRequest Parse(string text)
         {
             HttpRequest request = new HttpRequest();
