@@ -8,9 +8,6 @@ namespace Renrorix.Core.Wrappers
     {
         public ResourcedCollectionAttribute(string name)
         {
-            this.Name = name;
         }
-
-        public string Name { get; private set; }
     }
 }
