@@ -2,7 +2,7 @@ namespace App.Strings
 {
     /// <summary>
     /// The accessors that callers use and the table does not define. Their entries are hidden, so each
-    /// returns a placeholder naming its entry.
+    /// returns a placeholder naming its entry; those of RequestOptions' plain constants return them.
     /// </summary>
     internal partial class StringTable
     {
@@ -31,9 +31,9 @@ namespace App.Strings
         public static string CookiePath() { return nameof(CookiePath); }
         public static string CrLf() { return nameof(CrLf); }
         public static string CredentialsFormat() { return nameof(CredentialsFormat); }
-        public static string DefaultAccept() { return nameof(DefaultAccept); }
-        public static string DefaultAcceptEncoding() { return nameof(DefaultAcceptEncoding); }
-        public static string DefaultUserAgent() { return nameof(DefaultUserAgent); }
+        public static string DefaultAccept() { return App.Text.RequestOptions.DefaultAccept; }
+        public static string DefaultAcceptEncoding() { return App.Text.RequestOptions.DefaultAcceptEncoding; }
+        public static string DefaultUserAgent() { return App.Text.RequestOptions.DefaultUserAgent; }
         public static string DeflateEncodingName() { return nameof(DeflateEncodingName); }
         public static string DispositionPrefix() { return nameof(DispositionPrefix); }
         public static string EmptyText() { return nameof(EmptyText); }
@@ -43,7 +43,7 @@ namespace App.Strings
         public static string FileNamePrefix() { return nameof(FileNamePrefix); }
         public static string ForbiddenMessage() { return nameof(ForbiddenMessage); }
         public static string FormBodyFormat() { return nameof(FormBodyFormat); }
-        public static string FormContentType() { return nameof(FormContentType); }
+        public static string FormContentType() { return App.Text.RequestOptions.FormContentType; }
         public static string FormatParameterName() { return nameof(FormatParameterName); }
         public static string FullLoginFormat() { return nameof(FullLoginFormat); }
         public static string GetMethod() { return nameof(GetMethod); }

@@ -16,19 +16,19 @@ namespace App.Text
 		/// <summary>
 		/// application/x-www-form-urlencoded
 		/// </summary>
-		protected const string FormContentType = "application/x-www-form-urlencoded";
+		protected internal const string FormContentType = "application/x-www-form-urlencoded";
 		/// <summary>
 		/// "Mozilla/5.0 (Windows; U; Windows NT 5.1; en-US) AppleWebKit/530.5 (KHTML, like Gecko) Chrome/2.0.172.28 Safari/530.5"
 		/// </summary>
-		protected const string DefaultUserAgent = "Mozilla/5.0 (Windows; U; Windows NT 5.1; en-US) AppleWebKit/530.5 (KHTML, like Gecko) Chrome/2.0.172.28 Safari/530.5";
+		protected internal const string DefaultUserAgent = "Mozilla/5.0 (Windows; U; Windows NT 5.1; en-US) AppleWebKit/530.5 (KHTML, like Gecko) Chrome/2.0.172.28 Safari/530.5";
 		/// <summary>
 		/// "*/*"
 		/// </summary>
-		protected const string DefaultAccept = "*/*";
+		protected internal const string DefaultAccept = "*/*";
 		/// <summary>
 		/// "gzip, deflate"
 		/// </summary>
-		protected const string DefaultAcceptEncoding = "gzip, deflate";
+		protected internal const string DefaultAcceptEncoding = "gzip, deflate";
 		/// <summary>
 		/// 30000
 		/// </summary>
