@@ -30,5 +30,12 @@ namespace Tests.App
             Assert.Equal("User", parsed.UserName);
             Assert.Equal("DOMAIN", parsed.Domain);
         }
+
+        [Fact]
+        public void ChallengeMustBeEightBytes()
+        {
+            var message = new NtlmAuthenticateMessage("Domain", "User", "Password");
+            Assert.Throws<ArgumentException>(() => message.Challenge = new byte[7]);
+        }
     }
 }
