@@ -16,7 +16,6 @@ namespace Host
 
         public HostForm(BookmarkPlugin plugin)
         {
-            this.Plugin = plugin;
             Text = plugin.Caption;
             Width = 1000;
             Height = 700;
@@ -52,10 +51,6 @@ namespace Host
             Load += delegate { plugin.Activate(); plugin.Select(); };
             FormClosing += delegate(object sender, FormClosingEventArgs e) { e.Cancel = !plugin.Deselect(); };
         }
-
-        public BookmarkPlugin Plugin { get; private set; }
-
-        public TabControl Tabs { get { return tabs; } }
 
         /// <summary>Puts the control into a new tab page and returns it</summary>
         public ITabAdv AddTab(Control control)

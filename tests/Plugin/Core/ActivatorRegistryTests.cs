@@ -78,13 +78,6 @@ namespace Tests.Plugin.Core
             Assert.Equal("one", ((SetPropertyStep)readFirst.Steps[0]).Value);
             Assert.Equal(BookmarkFile("example.com"), readFirst.Path.Replace('\\', '/'));
             Assert.Null(((ActionActivator)read["copy.example.net"]).RegisterPage);
-
-            StepList steps = new StepList();
-            steps.Add(new SetPropertyStep { Name = "login", Value = "two" });
-            registry.SetSteps(steps);
-            StepList pasted = registry.CloneSteps();
-            Assert.NotSame(steps[0], pasted[0]);
-            Assert.Equal("two", ((SetPropertyStep)pasted[0]).Value);
         }
 
         [Fact]

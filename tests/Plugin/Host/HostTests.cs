@@ -21,6 +21,8 @@ namespace Tests.Plugin.Host
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "host-" + Guid.NewGuid().ToString("N"));
         private readonly HostForm host;
+        private readonly BookmarkPlugin plugin;
+        private readonly TabControl tabs;
         private readonly ListBox navigatorList;
         private readonly SynchronizationContext testContext = SynchronizationContext.Current;
 
@@ -34,8 +36,9 @@ namespace Tests.Plugin.Host
             ActivatorRegistry.GetInstance().CreateBookmark("http://beta.example/");
             // The plug-in loads them from the folder, as a fresh start does.
             ActivatorRegistry.GetInstance().ClearActivators();
-            host = new HostForm(new BookmarkPlugin());
-            navigatorList = host.Plugin.NavigateControl.Controls.OfType<ListBox>().Single();
+            host = new HostForm(plugin = new BookmarkPlugin());
+            tabs = host.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<TabControl>().Single();
+            navigatorList = plugin.NavigateControl.Controls.OfType<ListBox>().Single();
             host.Show();
             PumpUntil(() => navigatorList.Items.Count > 0);
         }
@@ -90,31 +93,31 @@ namespace Tests.Plugin.Host
         public void WindowOpensWithTheNavigatorListingTheActivators()
         {
             Assert.Equal(new[] { "alpha.example", "beta.example" }, Listed());
-            Assert.IsType<ActivatorEditorPanel>(host.Tabs.TabPages.Cast<TabPage>().Single().Controls[0]);
+            Assert.IsType<ActivatorEditorPanel>(tabs.TabPages.Cast<TabPage>().Single().Controls[0]);
         }
 
         [Fact]
         public void SelectingFillsTheMainTabAndOpensOneEditorTabPerPosterType()
         {
             BaseActivator alpha = Select("alpha.example");
-            PropertyGrid grid = (PropertyGrid)typeof(ActivatorEditorPanel).GetField("propertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.Plugin.TabControls[0]);
+            PropertyGrid grid = (PropertyGrid)typeof(ActivatorEditorPanel).GetField("propertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin.TabControls[0]);
             Assert.Same(alpha, grid.SelectedObject);
-            Assert.Equal(2, host.Tabs.TabPages.Count);
-            TabPage bookmarkTab = host.Tabs.TabPages[1];
+            Assert.Equal(2, tabs.TabPages.Count);
+            TabPage bookmarkTab = tabs.TabPages[1];
             Assert.IsType<ActionEditorForm>(bookmarkTab.Controls[0]);
 
             Select("beta.example");
-            Assert.Equal(new[] { host.Tabs.TabPages[0], bookmarkTab }, host.Tabs.TabPages.Cast<TabPage>());
+            Assert.Equal(new[] { tabs.TabPages[0], bookmarkTab }, tabs.TabPages.Cast<TabPage>());
 
             // Another kind of activator takes the bookmark tab out; coming back puts the same tab back.
             ActivatorRegistry.GetInstance().CreateEmail("http://mail.example/");
-            ((ActivatorListPanel)host.Plugin.NavigateControl).FillList();
+            ((ActivatorListPanel)plugin.NavigateControl).FillList();
             Select("mail.example");
-            Assert.Equal(2, host.Tabs.TabPages.Count);
-            Assert.DoesNotContain(bookmarkTab, host.Tabs.TabPages.Cast<TabPage>());
+            Assert.Equal(2, tabs.TabPages.Count);
+            Assert.DoesNotContain(bookmarkTab, tabs.TabPages.Cast<TabPage>());
             Select("alpha.example");
-            Assert.Contains(bookmarkTab, host.Tabs.TabPages.Cast<TabPage>());
-            Assert.Equal(2, host.Tabs.TabPages.Count);
+            Assert.Contains(bookmarkTab, tabs.TabPages.Cast<TabPage>());
+            Assert.Equal(2, tabs.TabPages.Count);
         }
 
         [Fact]
@@ -137,7 +140,7 @@ namespace Tests.Plugin.Host
             Assert.True(host.Visible);
 
             answer(DialogResult.No);
-            Assert.True(host.Plugin.Deselect());
+            Assert.True(plugin.Deselect());
             Assert.False(alpha.Changed);
             Assert.DoesNotContain("alpha.example/join", File.ReadAllText(file));
 

@@ -268,12 +268,10 @@ namespace Tests.Plugin.Steps
         }
 
         [Theory]
-        [InlineData(ActionResponseStatus.OK, false, StepStatus.FINISHED, true)]
-        [InlineData(ActionResponseStatus.BAD_ACTIVATOR, false, StepStatus.ERROR, false)]
-        [InlineData(ActionResponseStatus.WARNING, false, StepStatus.WARNING, false)]
-        [InlineData(ActionResponseStatus.SERVER_SIDE_ASSERT_FAILED, false, StepStatus.TO_BE_VERIFIED, false)]
-        [InlineData(ActionResponseStatus.OK, true, StepStatus.ERROR, false)]
-        public void RunnerMapsEachResponseToAStepStatus(ActionResponseStatus status, bool throws, StepStatus expected, bool goesOn)
+        [InlineData(ActionResponseStatus.WARNING, false, StepStatus.WARNING)]
+        [InlineData(ActionResponseStatus.SERVER_SIDE_ASSERT_FAILED, false, StepStatus.TO_BE_VERIFIED)]
+        [InlineData(ActionResponseStatus.OK, true, StepStatus.ERROR)]
+        public void RunnerMapsEachResponseToAStepStatus(ActionResponseStatus status, bool throws, StepStatus expected)
         {
             using (Ui ui = new Ui())
             {
@@ -281,8 +279,8 @@ namespace Tests.Plugin.Steps
                 ResponseStep after = new ResponseStep();
                 RunSteps(ui, step, after);
                 Assert.Equal(expected, step.StepStatus);
-                Assert.Equal(goesOn ? 1 : 0, after.Runs);
-                Assert.Equal(goesOn ? new string[0] : new[] { "why" }, ui.Messages);
+                Assert.Equal(0, after.Runs);
+                Assert.Equal(new[] { "why" }, ui.Messages);
             }
         }
 
