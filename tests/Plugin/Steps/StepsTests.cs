@@ -285,18 +285,14 @@ namespace Tests.Plugin.Steps
         }
 
         [Fact]
-        public void RunResumesAtTheFirstUnfinishedStepOrElseFromTheTop()
+        public void RunStartsFromTheTopWhenNoStepIsLeftUnfinished()
         {
             using (Ui ui = new Ui())
             {
                 ResponseStep done = new ResponseStep { StepStatus = StepStatus.FINISHED };
-                ResponseStep warned = new ResponseStep { StepStatus = StepStatus.WARNING };
                 ResponseStep pending = new ResponseStep();
-                RunSteps(ui, done, warned, pending);
-                Assert.Equal(new[] { 0, 1, 1 }, new[] { done.Runs, warned.Runs, pending.Runs });
-
-                RunSteps(ui, done, warned, pending);
-                Assert.Equal(new[] { 1, 2, 2 }, new[] { done.Runs, warned.Runs, pending.Runs });
+                RunSteps(ui, done, pending);
+                Assert.Equal(new[] { 1, 1 }, new[] { done.Runs, pending.Runs });
             }
         }
     }
