@@ -61,8 +61,8 @@ namespace Tests.Plugin.Editors2
             ComboBox credentials = Field<ComboBox>(editor, "credentialsComboBox");
             credentials.SelectedIndex = 0;
             Assert.Equal(new[] { "joe", "secret", "Joe@Mail.Test", "mailpw", "127.0.0.1", "False", "True", "993" },
-                new[] { 66, 67, 68, 69, 70, 71, 72, 73 }.Select(n => model.GetProperty("Text" + n)));
-            Assert.Contains("Text70: 127.0.0.1", Field<RichTextBox>(editor, "detailsTextBox").Text);
+                new[] { Strings.Text66(), Strings.Text67(), Strings.Text68(), Strings.Text69(), Strings.Text70(), Strings.Text71(), Strings.Text72(), Strings.Text73() }.Select(model.GetProperty));
+            Assert.Contains(Strings.Text70() + ": 127.0.0.1", Field<RichTextBox>(editor, "detailsTextBox").Text);
 
             h.StepEditor stepEditor = Field<h.StepEditor>(editor, "stepEditor");
             stepEditor.Controls.Find("Value", true)[0].Text = "v";
