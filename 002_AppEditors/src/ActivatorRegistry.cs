@@ -52,6 +52,10 @@ namespace App.Editors
                     {
                         this._activators.Add(activa.Key, activa.Value);
                     }
+                    foreach (KeyValuePair<string, Renrorix.Email.Actions.EmailActivator> activa in global::Registration.ActivatorRegistry.A().EmailActivators())
+                    {
+                        this._activators.Add(activa.Key, activa.Value);
+                    }
                 }
                 return this._activators;
             }

@@ -11,6 +11,7 @@ namespace Tests.App
     using Renrorix.Net;
     using Renrorix.Net.Interfaces;
     using Xunit;
+    using static Tests.Helpers;
 
     // Two dante servers on 127.0.0.1 for the class: one without authentication (SOCKS4 and SOCKS5),
     // one asking for user/password (SOCKS5), checked by dante against a system account that this
@@ -67,15 +68,6 @@ namespace Tests.App
                 }
             }
             throw new InvalidOperationException("danted did not start: " + config);
-        }
-
-        internal static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public void Dispose()
@@ -150,7 +142,7 @@ namespace Tests.App
         [Fact]
         public void RefusedTargetGivesTheReplyCodeOfEachVersion()
         {
-            var closed = new IPEndPoint(IPAddress.Loopback, DanteFixture.FreePort());
+            var closed = new IPEndPoint(IPAddress.Loopback, FreePort());
             // SOCKS4 answers 91 (rejected); SOCKS5 answers reply code 5 (connection refused).
             Assert.Throws<ProxyException>(() => Connect(dante.OpenEndPoint, ProxyTypes.Socks4, "", "", closed));
             var error = Assert.Throws<ProxyException>(() => Connect(dante.OpenEndPoint, ProxyTypes.Socks5, "", "", closed));

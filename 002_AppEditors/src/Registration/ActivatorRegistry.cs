@@ -4,11 +4,12 @@ using System.IO;
 using Renrorix.Bookmark.Actions;
 using Renrorix.Core.Actions;
 using Renrorix.Core.Options;
+using Renrorix.Email.Actions;
 
 namespace Registration
 {
     /// <summary>
-    /// The stored data of the plug-in: the bookmark activator files, the category unions and the
+    /// The stored data of the plug-in: the bookmark and e-mail activator files, the category unions and the
     /// options. All lie under the data folder, the PLUGIN_DATA_DIR setting (environment variable),
     /// by default the user's application data folder.
     /// </summary>
@@ -50,14 +51,24 @@ namespace Registration
         /// <summary>The bookmark activators stored in their folder, by key (the file name less its extension)</summary>
         public IEnumerable<KeyValuePair<string, ActionActivator>> c()
         {
-            string extension = App.Text.Strings.Text110();
-            foreach (FileInfo file in F().GetFiles("*" + extension))
+            return Read<ActionActivator>(F(), App.Text.Strings.Text110());
+        }
+
+        /// <summary>The e-mail activators stored in their folder, by key</summary>
+        public IEnumerable<KeyValuePair<string, EmailActivator>> EmailActivators()
+        {
+            return Read<EmailActivator>(f.AppShell.D(), App.Text.Strings.Text240());
+        }
+
+        private static IEnumerable<KeyValuePair<string, T>> Read<T>(DirectoryInfo folder, string extension) where T : BaseActivator
+        {
+            foreach (FileInfo file in folder.GetFiles("*" + extension))
             {
-                ActionActivator activator = ActivatorFile.Read<ActionActivator>(file);
+                T activator = ActivatorFile.Read<T>(file);
                 activator.Path = file.FullName;
                 activator.Folder = file.DirectoryName;
                 activator.Key = file.Name.Substring(0, file.Name.Length - extension.Length);
-                yield return new KeyValuePair<string, ActionActivator>(activator.Key, activator);
+                yield return new KeyValuePair<string, T>(activator.Key, activator);
             }
         }
 

@@ -4,6 +4,8 @@ namespace Indexing
     using Renrorix.Core.Actions;
     using Renrorix.Email.Actions;
     using System.Collections.Specialized;
+    using System.ComponentModel;
+    using System.Drawing.Design;
 
     /// <summary>
     /// Editable view over an EmailActivator; every property reads and writes straight through to
@@ -60,6 +62,7 @@ namespace Indexing
         /// and priority key.
         /// </summary>
         [ResourcedCollection("strParameters")]
+        [Editor(typeof(ListEditor), typeof(UITypeEditor))]
         public NameValueList Domains
         {
             get
@@ -73,6 +76,7 @@ namespace Indexing
         }
 
         [ResourcedCollection("strVariables")]
+        [Editor(typeof(ListEditor), typeof(UITypeEditor))]
         public StringCollection Priorities
         {
             get

@@ -5,6 +5,7 @@ using App.Editors;
 using Renrorix.Bookmark.Actions;
 using Renrorix.Core.Actions;
 using Renrorix.Core.Actions.Steps;
+using Renrorix.Email.Actions;
 using Xunit;
 
 namespace Tests.Plugin.Core
@@ -72,7 +73,9 @@ namespace Tests.Plugin.Core
 
             registry.ClearActivators();
             Dictionary<string, BaseActivator> read = registry.GetActivators();
-            Assert.Equal(new[] { "copy.example.net", "example.com" }, new SortedSet<string>(read.Keys));
+            Assert.Equal(new[] { "copy.example.net", "example.com", "mail.example.org" }, new SortedSet<string>(read.Keys));
+            Assert.Equal("http://mail.example.org/", Assert.IsType<EmailActivator>(read["mail.example.org"]).HomePage);
+            Assert.Equal("mail.example.org" + Strings.Text241() + "0", registry.MakeUniqueKey("http://mail.example.org/"));
             ActionActivator readFirst = (ActionActivator)read["example.com"];
             Assert.Equal("http://example.com/register", readFirst.RegisterPage);
             Assert.Equal("one", ((SetPropertyStep)readFirst.Steps[0]).Value);

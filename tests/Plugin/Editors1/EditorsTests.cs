@@ -11,6 +11,7 @@ using Renrorix.Bookmark.Actions.Steps;
 using Renrorix.Core.Actions;
 using Xunit;
 using Strings = App.Text.Strings;
+using static Tests.Helpers;
 
 namespace Tests.Plugin.Editors1
 {
@@ -41,33 +42,9 @@ namespace Tests.Plugin.Editors1
             Directory.Delete(folder, true);
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static T Named<T>(Control owner, string name) where T : Control
         {
             return (T)owner.Controls.Find(name, true)[0];
-        }
-
-        private static void PumpUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        private static int FreePort()
-        {
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         [Fact]
@@ -194,18 +171,12 @@ namespace Tests.Plugin.Editors1
             Assert.Equal(new[] { "news" }, natives.A().Cast<string>());
 
             // The import asks for its text in an input dialog; the timer answers it.
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
-            answer.Tick += delegate
+            WhenShown<F.InputDialog>(dialog =>
             {
-                F.InputDialog dialog = Application.OpenForms.OfType<F.InputDialog>().FirstOrDefault();
-                if (dialog == null) return;
-                answer.Stop();
                 dialog.Controls.Find("valueTextBox", true)[0].Text = "5";
                 dialog.DialogResult = DialogResult.OK;
-            };
-            answer.Start();
+            });
             Field<ToolStripButton>(editor, "m_ButtonActions").PerformClick();
-            answer.Dispose();
             Field<ToolStripButton>(editor, "m_ButtonNext").PerformClick();
             Field<ToolStripButton>(editor, "m_ButtonNext").PerformClick();
             Assert.Equal(new[] { "3", "4", "5" }, labels());

@@ -10,6 +10,7 @@ using Renrorix.Core.Actions;
 using Renrorix.Core.Actions.Steps;
 using Renrorix.Core.Options;
 using Xunit;
+using static Tests.Helpers;
 
 namespace Tests.Plugin.Editors2
 {
@@ -29,11 +30,6 @@ namespace Tests.Plugin.Editors2
             form.Dispose();
             Environment.SetEnvironmentVariable("PLUGIN_DATA_DIR", null);
             Directory.Delete(folder, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>The editor tab as the plug-in opens it for a poster, shown in a window</summary>
@@ -72,18 +68,12 @@ namespace Tests.Plugin.Editors2
             Assert.Equal("v", model.GetProperty(Strings.Text75()));
 
             // Add asks for the name in an input dialog; the timer answers it.
-            Timer answer = new Timer { Interval = 50 };
-            answer.Tick += delegate
+            WhenShown<F.InputDialog>(dialog =>
             {
-                F.InputDialog dialog = Application.OpenForms.OfType<F.InputDialog>().FirstOrDefault();
-                if (dialog == null) return;
-                answer.Stop();
                 dialog.Controls.Find("valueTextBox", true)[0].Text = "Extra";
                 dialog.DialogResult = DialogResult.OK;
-            };
-            answer.Start();
+            });
             Field<ToolStripButton>(editor, "addButton").PerformClick();
-            answer.Dispose();
             Assert.Equal(string.Empty, model.GetProperty("Extra"));
 
             PropertyGrid grid = Field<PropertyGrid>(editor, "propertyGrid");

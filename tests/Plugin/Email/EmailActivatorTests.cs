@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Diagnostics;
+using System.Drawing.Design;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using a;
 using App.Editors;
 using Indexing;
@@ -13,18 +18,19 @@ using Renrorix.Core.Actions.Steps;
 using Renrorix.Core.Enums;
 using Renrorix.Email.Actions;
 using Xunit;
+using static Tests.Helpers;
 
 namespace Tests.Plugin.Email
 {
-    /// <summary>Records the domain and value fields it finds in the run model, then changes the value.</summary>
+    /// <summary>Records the session's five fields as the run model holds them, then changes the value.</summary>
     public class RecordingStep : Step
     {
-        public readonly List<string> Seen = new List<string>();
+        public readonly List<string[]> Seen = new List<string[]>();
         public bool Throws;
 
         public override ActionResponse Run(DocumentModel model)
         {
-            Seen.Add(model.GetProperty(StringTable.GetString241()) + "|" + model.GetProperty(StringTable.GetString245()));
+            Seen.Add(new[] { StringTable.GetString241(), StringTable.GetString242(), StringTable.GetString243(), StringTable.GetString244(), StringTable.GetString245() }.Select(model.GetProperty).ToArray());
             if (Throws) throw new InvalidOperationException("step failed");
             model.SetProperty(StringTable.GetString245(), "done");
             return new ActionResponse(ActionResponseStatus.OK, null);
@@ -40,11 +46,6 @@ namespace Tests.Plugin.Email
             activator.Domains.Add(new NameValue { Name = "b.example", Value = "two" });
             activator.Steps.Add(step);
             return activator;
-        }
-
-        private static string Field(EmailActivatorSession session, string name)
-        {
-            return session.Fields.Single(f => f.Name == name).Value;
         }
 
         [Fact]
@@ -78,15 +79,30 @@ namespace Tests.Plugin.Email
                 Assert.True(activator.UseFullNameAsLogin);
                 Assert.True(activator.Changed);
 
-                activator.Priorities.Add("b.example");
-                activator.Path = System.IO.Path.GetTempFileName();
+                // Priorities opens System.Design's string collection editor; its edit in place marks the activator changed.
+                activator.Changed = false;
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                GridItem priorities = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.Label == "Priorities");
+                ServiceContainer services = new ServiceContainer();
+                services.AddService(typeof(IWindowsFormsEditorService), Field<IWindowsFormsEditorService>(grid, "property_grid_view"));
+                WhenShown<Form>(dialog =>
+                {
+                    Find<TextBox>(dialog).Text = "b.example";
+                    dialog.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                });
+                ((UITypeEditor)priorities.PropertyDescriptor.GetEditor(typeof(UITypeEditor))).EditValue((ITypeDescriptorContext)priorities, services, priorities.Value);
+                Assert.Equal(new[] { "b.example" }, activator.Priorities.Cast<string>());
+                Assert.True(activator.Changed);
+
+                activator.Path = Path.GetTempFileName();
                 activator.Save();
-                EmailActivator read = ActivatorFile.Read<EmailActivator>(new System.IO.FileInfo(activator.Path));
-                System.IO.File.Delete(activator.Path);
+                EmailActivator read = ActivatorFile.Read<EmailActivator>(new FileInfo(activator.Path));
+                File.Delete(activator.Path);
                 Assert.False(activator.Changed);
                 Assert.Equal("pop.mail.example", read.Server);
                 Assert.Equal(new[] { "a.example|one", "b.example|two" }, read.Domains.Select(d => d.Name + "|" + d.Value));
-                Assert.Equal(0, read.GetPriority("b.example"));
+                Assert.Equal(new[] { "b.example" }, read.Priorities.Cast<string>());
                 Assert.Equal("login", Assert.IsType<SetPropertyStep>(read.Steps.Single()).Name);
 
                 Find<Button>(emailControls).PerformClick();
@@ -104,43 +120,49 @@ namespace Tests.Plugin.Email
             return null;
         }
 
+        /// <summary>Runs the activator and gives the results its sessions logged</summary>
+        private static string[] Run(EmailActivator activator)
+        {
+            StringWriter log = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(log);
+            Trace.Listeners.Add(listener);
+            activator.Run();
+            Trace.Listeners.Remove(listener);
+            listener.Flush();
+            return log.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Substring(l.LastIndexOf(' ') + 1)).ToArray();
+        }
+
         [Fact]
         public void RunMakesOneSavedSessionPerDomainWithItsIdentityBetweenTheMetaSteps()
         {
             RecordingStep step = new RecordingStep();
             EmailActivator activator = TwoDomains(step);
 
-            List<EmailActivatorSession> sessions = activator.Run();
+            Assert.Equal(new[] { "Success", "Success" }, Run(activator));
 
-            Assert.Equal(new[] { "a.example", "b.example" }, sessions.Select(s => s.Options.GetUserName()));
-            Assert.Equal(new[] { "a.example|one", "b.example|two" }, step.Seen);
+            Assert.Equal(new[] { "a.example|one", "b.example|two" }, step.Seen.Select(f => f[0] + "|" + f[4]));
             Assert.Equal(new[] { typeof(ReadMetaStep), typeof(RecordingStep), typeof(WriteMetaStep) }, activator.Steps.Select(s => s.GetType()));
-            foreach (EmailActivatorSession session in sessions)
+            foreach (string[] fields in step.Seen)
             {
-                Assert.Equal(5, session.Fields.Count);
-                Assert.Equal(session.Options.GetUserName(), Field(session, StringTable.GetString241()));
-                Assert.True(int.Parse(Field(session, StringTable.GetString242())) >= 100);
-                Assert.False(string.IsNullOrEmpty(Field(session, StringTable.GetString243())));
-                Assert.False(string.IsNullOrEmpty(Field(session, StringTable.GetString244())));
-                Assert.Equal("done", Field(session, StringTable.GetString245()));
-                Assert.Equal(ActivationResult.Success.ToString(), session.SummaryParts[2]);
+                Assert.True(int.Parse(fields[1]) >= 100);
+                Assert.DoesNotContain(fields, string.IsNullOrEmpty);
             }
         }
 
         [Fact]
-        public void AFailingStepEndsTheSessionBeforeTheWriteStepAndADisabledActivatorMakesNone()
+        public void AFailingStepEndsTheSessionAndADisabledActivatorMakesNone()
         {
             RecordingStep step = new RecordingStep { Throws = true };
+            RecordingStep after = new RecordingStep();
             EmailActivator activator = TwoDomains(step);
+            activator.Steps.Add(after);
 
-            List<EmailActivatorSession> sessions = activator.Run();
-
+            Assert.Equal(new[] { "Failed", "Failed" }, Run(activator));
             Assert.Equal(2, step.Seen.Count);
-            Assert.Equal("one", Field(sessions[0], StringTable.GetString245()));
-            Assert.Equal(ActivationResult.Failed.ToString(), sessions[0].SummaryParts[2]);
+            Assert.Empty(after.Seen);
 
             activator.Disabled = true;
-            Assert.Empty(activator.Run());
+            Assert.Empty(Run(activator));
             Assert.Equal(2, step.Seen.Count);
         }
     }

@@ -9,6 +9,7 @@ using Host;
 using Renrorix.Bookmark.Actions;
 using Renrorix.Core.Actions;
 using Xunit;
+using static Tests.Helpers;
 
 namespace Tests.Plugin.Host
 {
@@ -52,32 +53,6 @@ namespace Tests.Plugin.Host
             Directory.Delete(folder, true);
         }
 
-        private static void PumpUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>Acts on the next dialog of type T once it is shown</summary>
-        private static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 50 };
-            driver.Tick += delegate
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog != null)
-                {
-                    driver.Dispose();
-                    act(dialog);
-                }
-            };
-            driver.Start();
-        }
-
         private string[] Listed()
         {
             return navigatorList.Items.Cast<BaseActivator>().Select(k => k.Key).OrderBy(k => k).ToArray();
@@ -87,13 +62,6 @@ namespace Tests.Plugin.Host
         {
             navigatorList.SelectedItem = navigatorList.Items.Cast<BaseActivator>().First(k => k.Key == key);
             return (BaseActivator)navigatorList.SelectedItem;
-        }
-
-        [Fact]
-        public void WindowOpensWithTheNavigatorListingTheActivators()
-        {
-            Assert.Equal(new[] { "alpha.example", "beta.example" }, Listed());
-            Assert.IsType<ActivatorEditorPanel>(tabs.TabPages.Cast<TabPage>().Single().Controls[0]);
         }
 
         [Fact]

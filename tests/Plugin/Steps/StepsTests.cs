@@ -13,6 +13,7 @@ using Renrorix.Bookmark.Actions.Steps;
 using Renrorix.Core.Actions;
 using Renrorix.Core.Actions.Steps;
 using Xunit;
+using static Tests.Helpers;
 
 namespace Tests.Plugin.Steps
 {
@@ -90,11 +91,6 @@ namespace Tests.Plugin.Steps
 
     public class StepsEditorTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary>Opens the activator's steps in an editor tab, as the plug-in does, and gives its steps editor</summary>
         private static StepsEditor OpenTab(ActionEditorForm tab, ActionActivator activator)
         {

@@ -1,5 +1,4 @@
 using Renrorix.Core.Actions;
-using Renrorix.Core.Actions.Steps;
 
 namespace Renrorix.Bookmark.Actions
 {
@@ -7,7 +6,6 @@ namespace Renrorix.Bookmark.Actions
     public class ActionActivator : BaseActivator
     {
         private ActionProperties properties = new ActionProperties();
-        private StepList steps = new StepList();
 
         public ActionProperties Properties
         {
@@ -19,19 +17,5 @@ namespace Renrorix.Bookmark.Actions
 
         /// <summary>The site's categories, null when they are not known</summary>
         public CategoryActivator CategoryActivator { get; set; }
-
-        public StepList Steps
-        {
-            get { return steps; }
-            set { steps = value; }
-        }
-
-        public override Descriptor Descriptor
-        {
-            get
-            {
-                return new Descriptor(GetType().FullName, new StepContainer { Name = "Steps", ShowAccounts = true, Poster = this, Steps = steps, Activator = this });
-            }
-        }
     }
 }

@@ -39,13 +39,18 @@ namespace Renrorix.Core.Actions
             }
         }
 
+        /// <summary>The value as the XML text of its file</summary>
+        internal static string Text(object value)
+        {
+            StringWriter writer = new StringWriter();
+            Serializer(value.GetType()).Serialize(writer, value);
+            return writer.ToString();
+        }
+
         /// <summary>A copy with nothing shared, made by writing the value out and reading it back</summary>
         internal static T Copy<T>(T value)
         {
-            XmlSerializer serializer = Serializer(value.GetType());
-            StringWriter writer = new StringWriter();
-            serializer.Serialize(writer, value);
-            return (T)serializer.Deserialize(new StringReader(writer.ToString()));
+            return (T)Serializer(value.GetType()).Deserialize(new StringReader(Text(value)));
         }
     }
 }

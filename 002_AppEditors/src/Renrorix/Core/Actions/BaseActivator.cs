@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using Renrorix.Core.Actions.Steps;
 
 namespace Renrorix.Core.Actions
 {
@@ -23,11 +24,13 @@ namespace Renrorix.Core.Actions
         [XmlIgnore]
         public bool Changed { get; set; }
 
-        /// <summary>The kind of activator and the step containers it offers for editing</summary>
+        public StepList Steps { get; set; } = new StepList();
+
+        /// <summary>The kind of activator and its one step container, which the steps editor edits</summary>
         [XmlIgnore]
-        public virtual Descriptor Descriptor
+        public Descriptor Descriptor
         {
-            get { return new Descriptor(GetType().FullName); }
+            get { return new Descriptor(GetType().FullName, new StepContainer { Name = "Steps", ShowAccounts = true, Poster = this, Steps = this.Steps, Activator = this }); }
         }
 
         public void Save()

@@ -8,12 +8,6 @@ namespace Renrorix.Core.Exceptions
     {
         private readonly ActionResponse response;
 
-        public ActionResponseException(ActionResponse response)
-            : base((string)response.a())
-        {
-            this.response = response;
-        }
-
         public ActionResponse A()
         {
             return response;

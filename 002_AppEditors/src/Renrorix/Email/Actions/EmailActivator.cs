@@ -1,9 +1,7 @@
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using b;
 using Indexing;
 using Renrorix.Core.Actions;
-using Renrorix.Core.Actions.Steps;
 
 namespace Renrorix.Email.Actions
 {
@@ -18,14 +16,6 @@ namespace Renrorix.Email.Actions
         public NameValueList Domains { get; set; } = new NameValueList();
 
         public StringCollection Priorities { get; set; } = new StringCollection();
-
-        public StepList Steps { get; set; } = new StepList();
-
-        /// <summary>One step container, so the steps editor edits the steps every session runs</summary>
-        public override Descriptor Descriptor
-        {
-            get { return new Descriptor(GetType().FullName, new StepContainer { Name = "Steps", ShowAccounts = true, Poster = this, Steps = this.Steps, Activator = this }); }
-        }
 
         public string Server { get; set; }
 
@@ -49,9 +39,8 @@ namespace Renrorix.Email.Actions
         /// Runs the activator: one session per domain with an identity of its own, each saved in
         /// turn. A disabled activator makes none.
         /// </summary>
-        public List<EmailActivatorSession> Run()
+        public void Run()
         {
-            List<EmailActivatorSession> sessions = new List<EmailActivatorSession>();
             foreach (NameValue entry in this.Domains)
             {
                 EmailOptions2 options = new EmailOptions2(this, entry);
@@ -61,9 +50,7 @@ namespace Renrorix.Email.Actions
                 }
                 EmailActivatorSession session = new EmailActivatorSession(options, new IdentityGenerator(options.GetUserName()));
                 LogWriter.LogInfoFormat("{0}: {1}", options, session.Save());
-                sessions.Add(session);
             }
-            return sessions;
         }
     }
 }

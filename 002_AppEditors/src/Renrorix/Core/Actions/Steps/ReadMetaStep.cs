@@ -3,7 +3,7 @@ using a;
 namespace Renrorix.Core.Actions.Steps
 {
     /// <summary>First step of an activation: puts its fields into the run model as properties</summary>
-    public class ReadMetaStep : Step
+    public class ReadMetaStep : MetaStep
     {
         public override ActionResponse Run(DocumentModel model)
         {
@@ -16,17 +16,6 @@ namespace Renrorix.Core.Actions.Steps
                 }
             }
             return new ActionResponse(ActionResponseStatus.OK, string.Empty);
-        }
-
-        /// <summary>Every read step is the same step, so a list holds at most one</summary>
-        public override bool Equals(object obj)
-        {
-            return obj is ReadMetaStep;
-        }
-
-        public override int GetHashCode()
-        {
-            return typeof(ReadMetaStep).GetHashCode();
         }
     }
 }

@@ -3,7 +3,7 @@ using a;
 namespace Renrorix.Core.Actions.Steps
 {
     /// <summary>Last step of an activation: takes its fields back from the run model's properties</summary>
-    public class WriteMetaStep : Step
+    public class WriteMetaStep : MetaStep
     {
         public override ActionResponse Run(DocumentModel model)
         {
@@ -16,17 +16,6 @@ namespace Renrorix.Core.Actions.Steps
                 }
             }
             return new ActionResponse(ActionResponseStatus.OK, string.Empty);
-        }
-
-        /// <summary>Every write step is the same step, so a list holds at most one</summary>
-        public override bool Equals(object obj)
-        {
-            return obj is WriteMetaStep;
-        }
-
-        public override int GetHashCode()
-        {
-            return typeof(WriteMetaStep).GetHashCode();
         }
     }
 }
