@@ -24,19 +24,19 @@ namespace App.Text
 		{
 			if (message == null)
 			{
-				throw new ArgumentNullException("message");
+				throw new ArgumentNullException(App.Strings.StringTable.MessageParameterName());
 			}
 
 			if (message.Length < 12 || BitConverter.ToInt32(message, 8) != this.messageType)
 			{
-				throw new ArgumentException("Not an NTLM message of type " + this.messageType, "message");
+				throw new ArgumentException(App.Strings.StringTable.MessageLengthMismatch(), App.Strings.StringTable.MessageParameterName());
 			}
 
 			for (int index = 0; index < Signature.Length; index++)
 			{
 				if (message[index] != Signature[index])
 				{
-					throw new ArgumentException("Not an NTLM message", "message");
+					throw new ArgumentException(App.Strings.StringTable.MessageLengthMismatch(), App.Strings.StringTable.MessageParameterName());
 				}
 			}
 		}

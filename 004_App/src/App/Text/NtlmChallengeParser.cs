@@ -19,7 +19,7 @@ namespace App.Text
 		{
 			if (this.message.Length < 32 || this.message[8] != 2)
 			{
-				throw new ArgumentException("Not an NTLM challenge message");
+				throw new ArgumentException(App.Strings.StringTable.ChallengeLengthMessage());
 			}
 
 			byte[] challenge = new byte[8];
