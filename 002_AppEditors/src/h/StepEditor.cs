@@ -17,10 +17,10 @@ namespace h
             TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            AddRow(table, "Name", nameBox);
-            AddRow(table, "Value", valueBox);
-            AddRow(table, "Text", textBox);
-            AddRow(table, "Data", dataBox);
+            AddRow(table, App.Text.Strings.Text74(), nameBox);
+            AddRow(table, App.Text.Strings.Text75(), valueBox);
+            AddRow(table, App.Text.Strings.Text76(), textBox);
+            AddRow(table, App.Text.Strings.Text77(), dataBox);
             Controls.Add(table);
         }
 

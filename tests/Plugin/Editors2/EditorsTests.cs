@@ -61,9 +61,9 @@ namespace Tests.Plugin.Editors2
             Assert.Contains(Strings.Text70() + ": 127.0.0.1", Field<RichTextBox>(editor, "detailsTextBox").Text);
 
             h.StepEditor stepEditor = Field<h.StepEditor>(editor, "stepEditor");
-            stepEditor.Controls.Find("Value", true)[0].Text = "v";
+            stepEditor.Controls.Find(Strings.Text75(), true)[0].Text = "v";
             Assert.Null(model.GetProperty(Strings.Text74()));
-            stepEditor.Controls.Find("Name", true)[0].Text = "step";
+            stepEditor.Controls.Find(Strings.Text74(), true)[0].Text = "step";
             Assert.Equal("step", model.GetProperty(Strings.Text74()));
             Assert.Equal("v", model.GetProperty(Strings.Text75()));
 
