@@ -8,8 +8,8 @@ namespace E
     {
         private readonly PropertyGrid grid = new PropertyGrid { Dock = DockStyle.Fill };
         private readonly ToolStrip buttons = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
-        private readonly ToolStripButton runButton = new ToolStripButton("Run");
-        private readonly ToolStripButton closeButton = new ToolStripButton("Close");
+        private readonly ToolStripButton runButton = new ToolStripButton(App.Text.Strings.Text89());
+        private readonly ToolStripButton closeButton = new ToolStripButton(App.Text.Strings.Text93());
 
         public DetailsPanel()
         {
