@@ -10,7 +10,7 @@ namespace F
     {
         public static void A(Control owner, string message, Exception exception)
         {
-            MessageBox.Show(owner, message + Environment.NewLine + exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(owner, message + Environment.NewLine + exception.Message, B.AppInfo.GetInstance().GetTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 }

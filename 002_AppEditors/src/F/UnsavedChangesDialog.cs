@@ -22,7 +22,7 @@ namespace F
             listTextBox.ReadOnly = true;
             listTextBox.ScrollBars = ScrollBars.Vertical;
             listTextBox.SetBounds(12, 12, 300, 112);
-            Text = "Save changes?";
+            Text = B.AppInfo.GetInstance().GetTitle();
             ClientSize = new Size(324, 171);
             Controls.AddRange(new Control[] { listTextBox, yesButton, noButton, cancelButton });
             AcceptButton = yesButton;
