@@ -35,7 +35,7 @@ namespace Tests.Contracts
             "Content-Type: text/plain; charset=utf-8\r\nContent-Transfer-Encoding: quoted-printable\r\n\r\nCaf=C3=A9 au=\r\n lait\r\n--inner\r\n" +
             "Content-Type: text/html; charset=utf-8\r\nContent-Transfer-Encoding: base64\r\n\r\nPGI+aGk8L2I+\r\n--inner--\r\n--outer--\r\nepilogue";
 
-        // Job 1: the whole message through ParseMessage. The header fields are read and the reader is
+        // The whole message through ParseMessage. The header fields are read and the reader is
         // drained; every known header name and MIME type is a hidden string, so with the placeholders
         // each field lands among the unknown headers and the content gets no part tree.
         [Fact]

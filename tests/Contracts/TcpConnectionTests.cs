@@ -98,14 +98,14 @@ namespace Tests.Contracts
             return seen.ToString();
         }
 
-        // Job 2: connect, read the greeting, send a command, read a line and counted bytes, close.
+        // A plain session: connect, read the greeting, send a command, read a line and counted bytes, close.
         [Fact]
         public void PlainSessionSendsAndReadsLines()
         {
             Assert.Equal("STAT closed", Session(null));
         }
 
-        // Job 2, TLS branch: a self-signed certificate for localhost, made with openssl and put in
+        // The same session over TLS: a self-signed certificate for localhost, made with openssl and put in
         // this user's Mono trust directory for the run, so the handshake has no policy errors.
         [Fact]
         public void TlsSessionSendsAndReadsLines()
