@@ -5,7 +5,7 @@ using System.Net;
 namespace App.Text
 {
 	/// <summary>
-	/// The members of HttpRequester that IxrizaWebClient.cs leaves out, over HttpWebRequest like the rest.
+	/// HTTP requests over HttpWebRequest that share one cookie container and send the last page as referer.
 	/// </summary>
 	public partial class HttpRequester
 	{
