@@ -3,21 +3,17 @@ namespace Tests.Updater
     using System;
     using System.IO;
     using System.Net;
-    using System.Net.Sockets;
     using System.Threading;
     using System.Windows.Forms;
     using Xunit;
+    using static Tests.Helpers;
 
     // The Updater form as its Main starts it, against a small HTTP server on 127.0.0.1.
     public class UpdaterTests
     {
         private static HttpListener Serve(byte[] body, out string prefix)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            prefix = "http://127.0.0.1:" + port + "/";
+            prefix = "http://127.0.0.1:" + FreePort() + "/";
             var listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
@@ -46,12 +42,7 @@ namespace Tests.Updater
         {
             var form = new global::Updater.Updater(new[] { "-n", "no-such-app", "-u", url, "-f", file });
             form.Show();
-            var deadline = DateTime.Now.AddSeconds(20);
-            while (form.Controls["button1"].Text != until && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            PumpUntil(() => form.Controls["button1"].Text == until);
             return form;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Editors;
@@ -68,7 +67,7 @@ namespace Tests.Plugin.Host
         public void SelectingFillsTheMainTabAndOpensOneEditorTabPerPosterType()
         {
             BaseActivator alpha = Select("alpha.example");
-            PropertyGrid grid = (PropertyGrid)typeof(ActivatorEditorPanel).GetField("propertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin.TabControls[0]);
+            PropertyGrid grid = Field<PropertyGrid>(plugin.TabControls[0], "propertyGrid");
             Assert.Same(alpha, grid.SelectedObject);
             Assert.Equal(2, tabs.TabPages.Count);
             TabPage bookmarkTab = tabs.TabPages[1];
