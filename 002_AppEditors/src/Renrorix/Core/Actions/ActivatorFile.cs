@@ -9,18 +9,31 @@ namespace Renrorix.Core.Actions
     /// <summary>Writes and reads activators, steps and other settings objects as XML files</summary>
     internal static class ActivatorFile
     {
+        private static readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
+
+        /// <summary>The serializer of the type, made on its first use: each one scans the library and generates its code</summary>
         private static XmlSerializer Serializer(Type type)
         {
-            // The step lists hold steps of any concrete type of this library.
-            List<Type> stepTypes = new List<Type>();
-            foreach (Type t in typeof(Step).Assembly.GetTypes())
+            // Files are read on workers and on the window's thread at once.
+            lock (serializers)
             {
-                if (t.IsSubclassOf(typeof(Step)) && !t.IsAbstract)
+                XmlSerializer serializer;
+                if (!serializers.TryGetValue(type, out serializer))
                 {
-                    stepTypes.Add(t);
+                    // The step lists hold steps of any concrete type of this library.
+                    List<Type> stepTypes = new List<Type>();
+                    foreach (Type t in typeof(Step).Assembly.GetTypes())
+                    {
+                        if (t.IsSubclassOf(typeof(Step)) && !t.IsAbstract)
+                        {
+                            stepTypes.Add(t);
+                        }
+                    }
+                    serializer = new XmlSerializer(type, stepTypes.ToArray());
+                    serializers.Add(type, serializer);
                 }
+                return serializer;
             }
-            return new XmlSerializer(type, stepTypes.ToArray());
         }
 
         internal static void Write(object value, string path)
