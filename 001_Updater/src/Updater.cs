@@ -25,6 +25,10 @@ namespace Updater
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                this.m_webClient.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -105,7 +109,14 @@ namespace Updater
             this.progressBar.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
             this.progressBar.Maximum = 0x64;
             this.progressBar.Value = 0;
-            this.m_webClient.DownloadFileAsync(new Uri(this.m_fileUrl), this.StartPath + @"\" + this.m_fileName);
+            try
+            {
+                this.m_webClient.DownloadFileAsync(new Uri(this.m_fileUrl), this.StartPath + @"\" + this.m_fileName);
+            }
+            catch (Exception exception)
+            {
+                this.DownloadFileCompleted(this, new AsyncCompletedEventArgs(exception, false, null));
+            }
             this.button1.Enabled = true;
         }
 
@@ -148,6 +159,10 @@ namespace Updater
 
         private void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Cancelled)
+            {
+                return;
+            }
             if (e.Error != null)
             {
                 this.label.Text = e.Error.Message;
@@ -179,6 +194,7 @@ namespace Updater
 
                 case UpdaterState.Downloading:
                 case UpdaterState.Error:
+                    this.m_webClient.CancelAsync();
                     this.Close();
                     break;
             }

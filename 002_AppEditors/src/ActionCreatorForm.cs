@@ -83,15 +83,15 @@ namespace App.Editors
         private void GuessRegisterPageButton_Click(object sender, System.EventArgs e)
         {
             Renrorix.Bookmark.Actions.CMSType cmsType = (Renrorix.Bookmark.Actions.CMSType)cmsTypeComboBox.SelectedItem;
-            // The Wordpress branch reads useAlternatePage but never flips it; only the DLE branch
-            // alternates, so repeated clicks on a DLE site swap between its two register-page
-            // suffixes.
+            // Each branch flips useAlternatePage, so repeated clicks swap between the engine's two
+            // register-page suffixes.
             switch (cmsType)
             {
                 case Renrorix.Bookmark.Actions.CMSType.Wordpress:
                     // TrimEnd('/') keeps the suffix from producing a doubled slash after the home
                     // page.
                     registerPageTextBox.Text = homePageTextBox.Text.TrimEnd('/') + (useAlternatePage ? App.Text.Strings.Text121() : App.Text.Strings.Text120());
+                    useAlternatePage = !useAlternatePage;
                     break;
 
                 case Renrorix.Bookmark.Actions.CMSType.DLE:
@@ -234,6 +234,7 @@ namespace App.Editors
             activator.Properties.Category = (Renrorix.Bookmark.Actions.ActionCategory)categoryComboBox.SelectedItem;
             activator.Properties.Language = (Renrorix.Bookmark.Actions.ActionLanguage)languageComboBox.SelectedItem;
             activator.Properties.Follow = (Renrorix.Bookmark.Actions.ActionPower)followComboBox.SelectedItem;
+            activator.Properties.Power = (Renrorix.Bookmark.Actions.ActionPower)powerComboBox.SelectedItem;
             activator.HomePage = homePageTextBox.Text;
             activator.RegisterPage = registerPageTextBox.Text;
             // The trailing backslash is trimmed because a separator is added when the file name is

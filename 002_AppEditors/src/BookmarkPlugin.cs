@@ -171,6 +171,7 @@ namespace App.Editors
                 // itself, so saving depends on that callback.
                 form.A(ActivatorRegistry.GetInstance().SaveAll);
                 DialogResult dr = form.ShowDialog(this.Owner);
+                form.Dispose();
                 if (dr == DialogResult.Yes)
                 {
                     return true;
@@ -240,8 +241,10 @@ namespace App.Editors
         /// </summary>
         private static bool DoParse(object sender, object dataObject)
         {
-            BulkBookmarkForm form = new BulkBookmarkForm();
-            form.ShowDialog(sender as IWin32Window);
+            using (BulkBookmarkForm form = new BulkBookmarkForm())
+            {
+                form.ShowDialog(sender as IWin32Window);
+            }
             return true;
         }
 

@@ -202,9 +202,9 @@ namespace App.Editors
 
         private void m_ButtonRevert_Click(object sender, EventArgs e)
         {
-            // Keeps the list edits in memory, then reloads the lists from the unions and restarts
-            // the background pass.
-            CheckSave();
+            // Drops the edits not saved, on every page: the unions are read again from their files,
+            // then the lists are reloaded from them and the background pass restarts.
+            Registration.ActivatorRegistry.A().ReloadUnions();
             LoadCategories();
         }
 

@@ -91,11 +91,11 @@ namespace App.Editors
                 // earlier value in that property is overwritten.
                 wrapper.SetProperty(Strings.Text67(), p.HidePassword ? string.Empty : p.Password);
                 wrapper.SetProperty(Strings.Text68(), p.Email);
-                // Mail details are looked up only when the credential has an email. The lookup key
-                // is the lowercased address.
-                if (!string.IsNullOrEmpty(p.Email))
+                // Mail details are looked up only when the credential has an email, and written only
+                // when a mail account has that address. The lookup key is the lowercased address.
+                PlainEmail email;
+                if (!string.IsNullOrEmpty(p.Email) && global::Registration.ActivatorRegistry.GetInstance().GetOptions().EmailsDictionary.TryGetValue(p.Email.ToLower(), out email))
                 {
-                    PlainEmail email = global::Registration.ActivatorRegistry.GetInstance().GetOptions().EmailsDictionary[p.Email.ToLower()];
                     wrapper.SetProperty(Strings.Text69(), email.HidePassword ? string.Empty : email.Password);
                     // Server settings are written only when the mail account has options.
                     // Otherwise the earlier values for those properties stay as they were.

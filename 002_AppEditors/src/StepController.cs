@@ -98,11 +98,13 @@ namespace App.Editors
 
         private void StartWorker(object argument, System.ComponentModel.DoWorkEventHandler initProc)
         {
-            // The old worker is only asked to cancel, not awaited, so its completion handler can
-            // still fire after the new worker has started and set Running.
+            // A busy worker is asked to cancel, and the new one starts only once it has completed,
+            // so two runs never work on the same steps.
             if (worker != null && worker.IsBusy)
             {
                 worker.CancelAsync();
+                worker.RunWorkerCompleted += delegate { StartWorker(argument, initProc); };
+                return;
             }
             
             worker = new BackgroundWorker();

@@ -102,8 +102,12 @@ namespace App.Editors
         /// <param name="bookmark">New data</param>
         public void SetWrapper(a.DocumentModel bookmark)
         {
-            // Each non-null model gets OnRunClick subscribed, so a run request from the model
-            // starts the controller.
+            // The model set before is let go, and the new one gets OnRunClick subscribed once, so
+            // a run request from the model starts the controller.
+            if (wrapper != null)
+            {
+                wrapper.RemoveRunRequested(OnRunClick);
+            }
             wrapper = bookmark;
             if (wrapper != null)
             {
@@ -415,6 +419,10 @@ namespace App.Editors
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                SetWrapper(null);
             }
             base.Dispose(disposing);
         }

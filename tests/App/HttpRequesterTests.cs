@@ -62,6 +62,22 @@ namespace Tests.App
             }
         }
 
+        // HttpRequest2 through an HTTP proxy leaves the target's name to the proxy: a host this
+        // machine can't resolve is still asked for. (The request itself is made of hidden strings,
+        // so only the connection to the proxy is checked.)
+        [Fact]
+        public void HttpRequest2LeavesTheTargetHostToItsProxy()
+        {
+            var proxy = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            proxy.Start();
+            var connected = proxy.AcceptTcpClientAsync().ContinueWith(accepted => accepted.Result.Close());
+            HttpRequest2 request = HttpRequest2.CreateFromUrl("http://target.invalid/page");
+            request.Proxy = new ProxyEndpoint("127.0.0.1", ((System.Net.IPEndPoint)proxy.LocalEndpoint).Port, ProxyTypes.HTTP);
+            Record.Exception(() => request.Send());
+            Assert.True(connected.Wait(5000));
+            proxy.Stop();
+        }
+
         [Fact]
         public void ProxyIsAskedWithItsLogin()
         {

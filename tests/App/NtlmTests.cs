@@ -29,6 +29,16 @@ namespace Tests.App
             Assert.Equal(Hex("67c43011f30298a2ad35ece64f16331c44bdbed927841f94"), parsed.NtResponse);
             Assert.Equal("User", parsed.UserName);
             Assert.Equal("DOMAIN", parsed.Domain);
+
+            // Another client may place the domain last: it is read where its offset points.
+            int length = BitConverter.ToUInt16(encoded, 28);
+            var moved = new byte[encoded.Length + length];
+            Buffer.BlockCopy(encoded, 0, moved, 0, encoded.Length);
+            Buffer.BlockCopy(encoded, 64, moved, encoded.Length, length);
+            Array.Clear(moved, 64, length);
+            BitConverter.GetBytes((ushort)encoded.Length).CopyTo(moved, 32);
+            BitConverter.GetBytes((ushort)moved.Length).CopyTo(moved, 56);
+            Assert.Equal("DOMAIN", new NtlmAuthenticateMessage(moved).Domain);
         }
 
         [Fact]

@@ -13,13 +13,18 @@ namespace Tests.App
             Assert.Equal("xn--e1afmkfd.xn--80akhbyknj4f", HostNormalizer.Normalize("пример.испытание"));
             Assert.Equal("bücher", Punycode.Decode("bcher-kva"));
             Assert.Equal("испытание", Punycode.Decode("80akhbyknj4f"));
+            // Digits are read case-insensitively.
+            Assert.Equal("bücher", Punycode.Decode("bcher-KVA"));
         }
 
         [Fact]
         public void BadInputThrows()
         {
-            // A non-ASCII character before the delimiter, and a label cut off mid-number.
+            // A non-ASCII character before the delimiter, a character that is no digit, a leading
+            // delimiter, and a label cut off mid-number.
             Assert.Equal(PunycodeException.DetailMessage, Assert.Throws<PunycodeException>(() => Punycode.Decode("ü-kva")).Message);
+            Assert.Equal(PunycodeException.DetailMessage, Assert.Throws<PunycodeException>(() => Punycode.Decode("bcher-k!a")).Message);
+            Assert.Equal(PunycodeException.DetailMessage, Assert.Throws<PunycodeException>(() => Punycode.Decode("-kva")).Message);
             Assert.Equal(PunycodeException.DetailMessage, Assert.Throws<PunycodeException>(() => Punycode.Decode("bcher-k9")).Message);
         }
 

@@ -51,6 +51,16 @@ namespace Tests.Contracts
             Assert.Throws<ArgumentNullException>(() => new MailMessageParser().ParseMessage(null, "1"));
         }
 
+        // A message built in memory for a list of recipients keeps that list.
+        [Fact]
+        public void MessageBuiltInMemoryKeepsItsRecipients()
+        {
+            var recipients = new AddressList();
+            recipients.A(new HeaderCollection("bob@example.org", "Bob"));
+            var message = new MailClientCore.MimeEntity(new HeaderCollection("ann@example.org", "Ann"), recipients, "Greetings", "Hello");
+            Assert.Equal(new[] { "bob@example.org" }, ((MailItem)message).Attachment.ConvertAll(address => address.Address));
+        }
+
         private static string Body(Priority encoding, string lines, out bool closing)
         {
             var parser = new SingleBodyParser("utf-8");

@@ -95,6 +95,15 @@ namespace Registration
             }
         }
 
+        /// <summary>Forgets the unions read so far, so that the next call to D() reads them from their files again</summary>
+        public void ReloadUnions()
+        {
+            lock (this)
+            {
+                unions = null;
+            }
+        }
+
         /// <summary>Adds and saves a new category union named by the text</summary>
         public CategoryUnion a(string text)
         {

@@ -92,6 +92,12 @@ namespace a
             runRequested += handler;
         }
 
+        /// <summary>Removes a handler added by AddRunRequested</summary>
+        public void RemoveRunRequested(EventHandler handler)
+        {
+            runRequested -= handler;
+        }
+
         /// <summary>
         /// Window this model is edited in. The plug-in shows the model in its host's tabs, not in
         /// a window of its own, so this one is never shown and closing it closes nothing.

@@ -67,9 +67,9 @@ namespace Contracts
                 {
                     continue;
                 }
-                // Names are lower-cased with the current culture before being compared with the
+                // Names are lower-cased with the invariant culture before being compared with the
                 // table of known names.
-                string name = match.Groups[1].Value.ToLower();
+                string name = match.Groups[1].Value.ToLowerInvariant();
                 if (name == StringTable.GetString111())
                 {
                     Version version = ParseMimeVersion(line);
@@ -468,20 +468,22 @@ namespace Contracts
             Match match = DateRegex.Match(value);
             // An unmatched or unparsable date stays DateTime.MinValue.
             DateTime date = DateTime.MinValue;
+            bool parsed = false;
             if (match.Success && match.Groups.Count > 2)
             {
-                DateTime.TryParse(match.Groups[2].Value, out date);
+                parsed = DateTime.TryParse(match.Groups[2].Value, out date);
             }
             short offset;
-            // A signed hhmm offset adds hours and minutes, e.g. "+0530": 530/100 = 5.3, so 5 hours
-            // and 530-500 = 30 minutes; "-0130" gives -1 hour and -30 minutes.
-            if (match.Success && match.Groups.Count > 3 && short.TryParse(match.Groups[3].Value, out offset))
+            // A signed hhmm zone offset is taken off the parsed local time to give UTC, e.g. "+0530":
+            // 530/100 = 5.3, so 5 hours and 530-500 = 30 minutes; "-0130" gives -1 hour and -30
+            // minutes.
+            if (parsed && match.Groups.Count > 3 && short.TryParse(match.Groups[3].Value, out offset))
             {
                 float hours = offset / 100f;
-                date += new TimeSpan((int)hours, offset - (int)hours * 100, 0);
+                date = DateTime.SpecifyKind(date - new TimeSpan((int)hours, offset - (int)hours * 100, 0), DateTimeKind.Utc);
             }
-            // ToUniversalTime is applied after the offset, and its result depends on the Kind set
-            // by TryParse.
+            // A date with a zone offset is UTC already; one without follows the Kind set by
+            // TryParse.
             return date.ToUniversalTime();
         }
 
@@ -535,8 +537,8 @@ namespace Contracts
             }
             StringBuilder text = new StringBuilder(StringTable.GetString27());
             Match match = SubjectRegex.Match(value);
-            // Without encoded words the raw text is kept; with them, only the decoded words are
-            // joined and the text around them is dropped.
+            // Without encoded words the raw text is kept; with them, each word is decoded in place
+            // and the text around them is kept.
             if (match.Success && match.Groups.Count > 0)
             {
                 MatchCollection words = EncodedWordRegex.Matches(match.Groups[1].Value);
@@ -546,10 +548,7 @@ namespace Contracts
                 }
                 else
                 {
-                    foreach (Match word in words)
-                    {
-                        text.Append(MimeDecoder.DecodeEncodedWords(word.Value));
-                    }
+                    text.Append(MimeDecoder.DecodeEncodedWords(match.Groups[1].Value));
                 }
             }
             return text.ToString();

@@ -40,8 +40,7 @@ namespace MailClientCore
 		}
 
 		/// <summary>
-		/// All four arguments are required, but the shown code stores only the header, boundary and
-		/// label.
+		/// All four arguments are required; the address list becomes the Attachment list.
 		/// </summary>
 		public MimeEntity(HeaderCollection header, AddressList addresses, String boundary, String label)
 		{
@@ -62,6 +61,7 @@ namespace MailClientCore
 				throw new ArgumentNullException(Localization.StringTable.GetString101());
 			}
 			((MailItem)this).ContentHeader = header;
+			((MailItem)this).Attachment = addresses;
 			((MailItem)this).Boundary = boundary;
 			((MailItem)this).Label = label;
 		}

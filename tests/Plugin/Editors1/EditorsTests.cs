@@ -82,6 +82,7 @@ namespace Tests.Plugin.Editors1
                         Named<Button>(creator, Strings.Text157()).PerformClick();
                         Named<Button>(creator, Strings.Text162()).PerformClick();
                         Named<ComboBox>(creator, Strings.Text160()).SelectedItem = ActionPower.Follow;
+                        Named<ComboBox>(creator, Strings.Text163()).SelectedItem = ActionPower.FollowNoindex;
                         create.PerformClick();
                     }
                     else if (Named<Button>(creator, Strings.Text171()).Enabled)
@@ -108,8 +109,8 @@ namespace Tests.Plugin.Editors1
                 ActionActivator saved = ActivatorFile.Read<ActionActivator>(new FileInfo(path));
                 Assert.Equal(site + Strings.Text120(), saved.RegisterPage);
                 Assert.Equal(new[] { saved.RegisterPage, site }, saved.Steps.Cast<OpenPageStep>().Select(s => s.Url));
-                Assert.Equal(new object[] { CMSType.Wordpress, ActionCategory.Wordpress, ActionLanguage.Unknown, ActionPower.Follow, 7, 3 },
-                    new object[] { saved.Properties.CMSType, saved.Properties.Category, saved.Properties.Language, saved.Properties.Follow, saved.Properties.Tyc, saved.Properties.PR });
+                Assert.Equal(new object[] { CMSType.Wordpress, ActionCategory.Wordpress, ActionLanguage.Unknown, ActionPower.Follow, ActionPower.FollowNoindex, 7, 3 },
+                    new object[] { saved.Properties.CMSType, saved.Properties.Category, saved.Properties.Language, saved.Properties.Follow, saved.Properties.Power, saved.Properties.Tyc, saved.Properties.PR });
             }
         }
 
@@ -165,8 +166,14 @@ namespace Tests.Plugin.Editors1
             CategoryUnion stored = ActivatorFile.Read<CategoryUnion>(new FileInfo(Registration.ActivatorRegistry.A().D()[0].Path));
             Assert.Equal(new[] { "c1", "web" }, stored.Categories.Cast<string>());
 
-            natives.Items.Clear();
+            // Revert drops the edits made since the save, on this page and on pages left since.
+            natives.SelectedItem = "news";
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first,
+                new object[] { new DragEventArgs(new DataObject(natives), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+            Field<ToolStripButton>(editor, "m_ButtonNext").PerformClick();
             Field<ToolStripButton>(editor, "m_ButtonRevert").PerformClick();
+            Field<ToolStripButton>(editor, "m_ButtonPrev").PerformClick();
+            Assert.Equal(new[] { "c1", "web" }, first.A().Cast<string>());
             PumpUntil(() => natives.Items.Count > 0);
             Assert.Equal(new[] { "news" }, natives.A().Cast<string>());
 

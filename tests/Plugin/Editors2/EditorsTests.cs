@@ -46,6 +46,7 @@ namespace Tests.Plugin.Editors2
         {
             PluginOptions options = new PluginOptions();
             options.Credentials.Add(new PlainCreds { Login = "joe", Password = "secret", Email = "Joe@Mail.Test" });
+            options.Credentials.Add(new PlainCreds { Login = "ann", Password = "pw", Email = "ann@other.test" });
             options.Emails.Add(new PlainEmail { Email = "joe@mail.test", Password = "mailpw", Options = new EmailServerOptions { Server = "127.0.0.1", Port = 993, UseSSL = true } });
             ActivatorFile.Write(options, Path.Combine(Registration.ActivatorRegistry.F().Parent.FullName, "Options.xml"));
 
@@ -54,6 +55,9 @@ namespace Tests.Plugin.Editors2
             DocumentModel model = Field<DocumentModel>(tab, "model");
 
             ComboBox credentials = Field<ComboBox>(editor, "credentialsComboBox");
+            // A credential whose address has no mail account writes its own three fields only.
+            credentials.SelectedIndex = 1;
+            Assert.Equal(new[] { "ann", "pw", "ann@other.test", null }, new[] { Strings.Text66(), Strings.Text67(), Strings.Text68(), Strings.Text69() }.Select(model.GetProperty));
             credentials.SelectedIndex = 0;
             Assert.Equal(new[] { "joe", "secret", "Joe@Mail.Test", "mailpw", "127.0.0.1", "False", "True", "993" },
                 new[] { Strings.Text66(), Strings.Text67(), Strings.Text68(), Strings.Text69(), Strings.Text70(), Strings.Text71(), Strings.Text72(), Strings.Text73() }.Select(model.GetProperty));

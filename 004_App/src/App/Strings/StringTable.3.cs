@@ -82,7 +82,6 @@ namespace App.Strings
         public static string PortGroup() { return nameof(PortGroup); }
         public static string PortSeparator() { return nameof(PortSeparator); }
         public static string PostMethod() { return nameof(PostMethod); }
-        public static string PreviousPageHeader() { return nameof(PreviousPageHeader); }
         public static string ProtocolPrefix() { return nameof(ProtocolPrefix); }
         public static string ProtocolViolationMessage() { return nameof(ProtocolViolationMessage); }
         public static string ProxyAddressError() { return nameof(ProxyAddressError); }
@@ -115,6 +114,7 @@ namespace App.Strings
         public static string TunnelFailedMessage() { return nameof(TunnelFailedMessage); }
         public static string UnsupportedProxyTypeMessage() { return nameof(UnsupportedProxyTypeMessage); }
         public static string UnsupportedValueMessage() { return nameof(UnsupportedValueMessage); }
+        public static string UserAgentHeader() { return nameof(UserAgentHeader); }
         public static string ValueSeparator() { return nameof(ValueSeparator); }
         public static string XmlHttpRequestHeaderValue() { return nameof(XmlHttpRequestHeaderValue); }
 

@@ -98,75 +98,77 @@ namespace App.Text
                 {
                     position += index + 2;
                     line = line.Substring(0, index);
+                    // Anything after ';' is a chunk extension. It is cut off so only the hex size
+                    // is parsed, as DecodeChunked does.
                     index = line.IndexOf(';');
-                    // A size line with an extension falls through to return false, so such bodies
-                    // are never reported as complete.
-                    if (index <= -1)
+                    if (index > -1)
                     {
-                        int chunkSize = 0;
-                        if (!int.TryParse(line, System.Globalization.NumberStyles.HexNumber, System.Globalization.NumberFormatInfo.InvariantInfo, out chunkSize))
-                        {
-                            Log.LogError(string.Format(StringTable.CachedString3583(), new object[]
-                            {
-                                line
-                            }));
-                            // An unparsable size is logged and reported as finished, with
-                            // endPosition left at -1. Callers must check endPosition as well as
-                            // the return value.
-                            return true;
-                        }
+                        line = line.Substring(0, index);
+                    }
 
-                        // After the zero-size chunk, trailer headers may follow. The body ends at
-                        // the first line break (CR followed by LF) that closes an empty line.
-                        if (chunkSize == 0)
+                    int chunkSize = 0;
+                    if (!int.TryParse(line, System.Globalization.NumberStyles.HexNumber, System.Globalization.NumberFormatInfo.InvariantInfo, out chunkSize))
+                    {
+                        Log.LogError(string.Format(StringTable.CachedString3583(), new object[]
                         {
-                            stream.Position = position;
-                            bool lineEmpty = true;
-                            bool sawCarriageReturn = false;
-                            for (int next = stream.ReadByte(); next != -1; next = stream.ReadByte())
-                            {
-                                int current = next;
-                                if (current != 10)
-                                {
-                                    if (current != 13)
-                                    {
-                                        sawCarriageReturn = false;
-                                        lineEmpty = false;
-                                    }
-                                    else
-                                    {
-                                        sawCarriageReturn = true;
-                                    }
-                                }
-                                else if (sawCarriageReturn)
-                                {
-                                    if (lineEmpty)
-                                    {
-                                        // endPosition is just past the final LF, so it counts the
-                                        // bytes that belong to this message.
-                                        endPosition = stream.Position;
-                                        stream.Position = stream.Length;
-                                        return true;
-                                    }
+                            line
+                        }));
+                        // An unparsable size is logged and reported as finished, with
+                        // endPosition left at -1. Callers must check endPosition as well as
+                        // the return value.
+                        return true;
+                    }
 
-                                    lineEmpty = true;
-                                    sawCarriageReturn = false;
-                                }
-                                else
+                    // After the zero-size chunk, trailer headers may follow. The body ends at
+                    // the first line break (CR followed by LF) that closes an empty line.
+                    if (chunkSize == 0)
+                    {
+                        stream.Position = position;
+                        bool lineEmpty = true;
+                        bool sawCarriageReturn = false;
+                        for (int next = stream.ReadByte(); next != -1; next = stream.ReadByte())
+                        {
+                            int current = next;
+                            if (current != 10)
+                            {
+                                if (current != 13)
                                 {
                                     sawCarriageReturn = false;
                                     lineEmpty = false;
                                 }
+                                else
+                                {
+                                    sawCarriageReturn = true;
+                                }
                             }
+                            else if (sawCarriageReturn)
+                            {
+                                if (lineEmpty)
+                                {
+                                    // endPosition is just past the final LF, so it counts the
+                                    // bytes that belong to this message.
+                                    endPosition = stream.Position;
+                                    stream.Position = stream.Length;
+                                    return true;
+                                }
 
-                            return false;
+                                lineEmpty = true;
+                                sawCarriageReturn = false;
+                            }
+                            else
+                            {
+                                sawCarriageReturn = false;
+                                lineEmpty = false;
+                            }
                         }
 
-                        // Skips the payload and its trailing line break without checking that they
-                        // are buffered. The while condition catches an overrun on the next pass.
-                        position += chunkSize + 2;
-                        continue;
+                        return false;
                     }
+
+                    // Skips the payload and its trailing line break without checking that they
+                    // are buffered. The while condition catches an overrun on the next pass.
+                    position += chunkSize + 2;
+                    continue;
                 }
 
                 return false;
@@ -238,10 +240,10 @@ namespace App.Text
             }
 
             int offset = 0;
-            // Bytes 120 and 156 form a common zlib header. DeflateStream reads raw deflate only,
-            // so the two header bytes are skipped. Other zlib headers are passed through as they
-            // are.
-            if (data.Length > 2 && (data[0] == 120 && data[1] == 156))
+            // Byte 120 and a second byte that makes the pair a multiple of 31 form a zlib header
+            // (156 for the default level, 1, 94 or 218 for the others). DeflateStream reads raw
+            // deflate only, so the two header bytes are skipped.
+            if (data.Length > 2 && (data[0] == 120 && (data[0] * 256 + data[1]) % 31 == 0))
             {
                 offset = 2;
             }

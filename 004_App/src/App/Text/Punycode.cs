@@ -165,6 +165,8 @@ namespace App.Text
 						t = k - bias;
 					if (digitval < t)
 						break;
+					if (w > 0x7FFFFFFF / (Punycode.Base - t))
+						throw new PunycodeException(PunycodeException.ErrorMessage);
 					w = w * (Punycode.Base - t);
 				}
 
@@ -230,11 +232,12 @@ namespace App.Text
 		/// <returns>Возвращается результат выполнения операции.</returns>
 		public static int DecodeDigit(int cp)
 		{
-			// Only lowercase letters and digits are decoded. Because there is no lower bound, a
-			// code point below '0' also passes the first test.
-			if (cp - 48 < 10)
+			// Digits and letters are decoded, uppercase as lowercase; anything else is no digit.
+			if (cp >= 48 && cp - 48 < 10)
 				return cp - 48 + AlphabetSize;
-			if (cp - 97 < AlphabetSize)
+			if (cp >= 65 && cp - 65 < AlphabetSize)
+				return cp - 65;
+			if (cp >= 97 && cp - 97 < AlphabetSize)
 				return cp - 97;
 			throw new PunycodeException(PunycodeException.DetailMessage);
 		}

@@ -76,11 +76,9 @@ namespace App.Text
 			if (string.IsNullOrEmpty(url))
 				return string.Empty;
 
-			// URLs with the SchemeWww prefix are left without a scheme, and the Uri constructor
-			// may reject them later.
+			// Any URL without a scheme, one with the SchemeWww prefix too, gets SchemeHttp.
 			if (!url.StartsWith(StringTable.SchemeHttp()) &&
-				!url.StartsWith(StringTable.SchemeHttps()) &&
-				!url.StartsWith(StringTable.SchemeWww()))
+				!url.StartsWith(StringTable.SchemeHttps()))
 			{
 				url = StringTable.SchemeHttp() + url;
 			}

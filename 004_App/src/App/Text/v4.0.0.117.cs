@@ -200,7 +200,7 @@ namespace App.Text {
         /// DNS results are cached per normalized host for the life of the process and are never
         /// refreshed.
         /// </summary>
-        private static readonly Dictionary<string , IPAddress> hostAddresses = new Dictionary<string, IPAddress> ();
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string , IPAddress> hostAddresses = new System.Collections.Concurrent.ConcurrentDictionary<string, IPAddress> ();
         public bool FollowRedirects {
             get {
                 return followRedirects;
@@ -367,13 +367,13 @@ namespace App.Text {
                 request.SetHeader(StringTable.AcceptHeader(), Accept);
             }
             if (!String.IsNullOrEmpty(UserAgent)) {
-                request.SetHeader(StringTable.ContentTypeHeader(), UserAgent);
+                request.SetHeader(StringTable.UserAgentHeader(), UserAgent);
             }
             if (!String.IsNullOrEmpty(Referer)) {
                 request.SetHeader(StringTable.RefererHeader(), Referer);
             }
             if (!String.IsNullOrEmpty(ContentType)) {
-                request.SetHeader(StringTable.PreviousPageHeader(), referrer);
+                request.SetHeader(StringTable.ContentTypeHeader(), ContentType);
             }
             request.SetHeader(StringTable.AcceptEncodingHeader(), StringTable.AcceptEncodingValue());
             if (useKeepAlive) {
@@ -414,7 +414,11 @@ namespace App.Text {
             try {
                 bool secure = string.Equals(target.Scheme, StringTable.HttpsScheme ());
                 socket = CreateSocket(Proxy);
-                ResolveHost(target.Host);
+                // Through an HTTP proxy the proxy looks the target host up, so it is resolved here
+                // only for the other connections, which connect to its address.
+                if (Proxy == null || Proxy.ProxyType != Renrorix.Net.Interfaces.ProxyTypes.HTTP) {
+                    ResolveHost(target.Host);
+                }
                 System.IO.Stream stream = OpenStream(socket, Proxy, HostNormalizer.Normalize(target.Host), secure, target.Port);
                 // Basic credentials are sent first. An NTLM-flavoured 407 turns into an exception,
                 // which moves on to the negotiate message and then, on a second challenge, to the
@@ -477,8 +481,8 @@ namespace App.Text {
             }
         }
         /// <summary>
-        /// Double-checked locking: the outer check reads without the lock, and the inner check
-        /// stops two threads from both adding the same host.
+        /// Double-checked locking: the outer check reads without the lock, which the concurrent
+        /// dictionary allows, and the inner check stops two threads from both adding the same host.
         /// </summary>
         private static void ResolveHost(string host) {
             host = HostNormalizer.Normalize (host);
@@ -501,7 +505,7 @@ namespace App.Text {
                                 // returns 0, the indexer throws, and the error is wrapped as a
                                 // resolve failure.
                                 IPAddress value = ipv4Addresses [new Random().Next(ipv4Addresses.Count)];
-                                hostAddresses.Add(host, value);
+                                hostAddresses.TryAdd(host, value);
                             }
                         }
                         catch (Exception resolveException) {

@@ -1,6 +1,6 @@
 namespace Renrorix.Bookmark.Actions
 {
-    /// <summary>What is known of a bookmark site: engine, category, language, follow and its figures</summary>
+    /// <summary>What is known of a bookmark site: engine, category, language, follow, power and its figures</summary>
     public class ActionProperties
     {
         public CMSType CMSType { get; set; }
@@ -10,6 +10,8 @@ namespace Renrorix.Bookmark.Actions
         public ActionLanguage Language { get; set; }
 
         public ActionPower Follow { get; set; }
+
+        public ActionPower Power { get; set; }
 
         public int Tyc { get; set; }
 
