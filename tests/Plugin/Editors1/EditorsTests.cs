@@ -30,7 +30,7 @@ namespace Tests.Plugin.Editors1
             Environment.SetEnvironmentVariable("PLUGIN_DATA_DIR", Directory.CreateDirectory(folder).FullName);
             ActivatorRegistry.GetInstance().ClearActivators();
             // The unions are read once per process; this data folder has its own.
-            typeof(Registration.ActivatorRegistry).GetField("unions", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Registration.ActivatorRegistry.A(), null);
+            Registration.ActivatorRegistry.A().ReloadUnions();
         }
 
         public void Dispose()
