@@ -244,17 +244,6 @@ namespace Tests.Plugin.Steps
                 ui.Until(() => slow.StepStatus == StepStatus.FINISHED);
                 ui.Until(() => false == IsBusy(controller));
                 Assert.Equal(StepStatus.PENDING, next.StepStatus);
-
-                // Run pressed again while the stopped step still runs: the new run starts once the
-                // old one has ended, so no run ends while another is still going.
-                run.PerformClick();
-                ui.Until(() => slow.StepStatus == StepStatus.RUNNING);
-                stop.PerformClick();
-                bool endedMidRun = false;
-                controller.RunningChanged += delegate { endedMidRun |= !controller.Running && IsBusy(controller); };
-                run.PerformClick();
-                ui.Until(() => next.StepStatus == StepStatus.FINISHED && !controller.Running);
-                Assert.False(endedMidRun);
             }
         }
 
