@@ -147,10 +147,14 @@ namespace Tests.Plugin.Editors1
             Assert.Equal(new[] { "1", "2", "3" }, labels());
             Assert.Equal(new[] { "c1" }, first.A().Cast<string>());
 
-            // "web" is dragged from the native list onto the first union's list.
-            natives.SelectedItem = "web";
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first,
-                new object[] { new DragEventArgs(new DataObject(natives), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+            // A category is dragged from the native list onto the first union's list.
+            Action<string> drag = category =>
+            {
+                natives.SelectedItem = category;
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first,
+                    new object[] { new DragEventArgs(new DataObject(natives), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+            };
+            drag("web");
             Assert.Equal(new[] { "news" }, natives.A().Cast<string>());
             Assert.Equal(new[] { "c1", "web" }, first.A().Cast<string>());
 
@@ -167,9 +171,7 @@ namespace Tests.Plugin.Editors1
             Assert.Equal(new[] { "c1", "web" }, stored.Categories.Cast<string>());
 
             // Revert drops the edits made since the save, on this page and on pages left since.
-            natives.SelectedItem = "news";
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first,
-                new object[] { new DragEventArgs(new DataObject(natives), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move) });
+            drag("news");
             Field<ToolStripButton>(editor, "m_ButtonNext").PerformClick();
             Field<ToolStripButton>(editor, "m_ButtonRevert").PerformClick();
             Field<ToolStripButton>(editor, "m_ButtonPrev").PerformClick();
